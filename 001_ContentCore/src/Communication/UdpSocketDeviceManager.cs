@@ -1,0 +1,195 @@
+using ContentCore.Abstracts;
+using ContentCore.Events;
+using ContentCore.Util;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+namespace ContentCore.Communication
+{
+    public class UdpSocketDeviceManager : IUdpSocketDeviceManager
+    {
+        private readonly ISimpleLogger logger;
+        public static List<Connector> LisConnectors;
+        public UdpSocketDeviceManager(ISimpleLogger simpleLogger)
+        {
+            this.logger = simpleLogger ?? throw new ArgumentNullException(nameof(simpleLogger));
+            LisConnectors = new List<Connector>();
+        }
+        /// <summary>
+        /// 释放资源
+        /// </summary>
+        public void CloseConnector()
+        {
+            if (LisConnectors.Count > 0)
+            {
+                foreach (var item in LisConnectors)
+                {
+                    item?.Dispose();
+                }
+            }
+            LisConnectors.Clear();
+        }
+        public void InitConnector(IPAddress localIp, int localPort, IPAddress remoteIp, int remotePort)
+        {
+            CloseConnector();
+            var interfaceList = NetworkInterface.GetAllNetworkInterfaces();
+            foreach (var interfaceItem in interfaceList)
+            {
+                var unicastAddresses = interfaceItem.GetIPProperties().UnicastAddresses;
+                foreach (var unicastItem in unicastAddresses)
+                {
+                    if (unicastItem.Address.AddressFamily == AddressFamily.InterNetwork && unicastItem.DuplicateAddressDetectionState == DuplicateAddressDetectionState.Preferred)
+                    {
+                        //初始化Connector
+                        Connector connector = new Connector(logger, unicastItem.Address, localPort, remoteIp, remotePort);
+                        LisConnectors.Add(connector);
+                    }
+                }
+            }
+
+        }
+
+        public async Task<byte[]> SendWaitRecv(byte[] buf, TimeSpan timeout, uint repeatTimes)
+        {
+            int times = 0;
+            while (true)
+            {
+                times++;
+                try
+                {
+                    var taskCompletionSource = new TaskCompletionSource<byte[]>();
+                    if (!timeout.Equals(TimeSpan.Zero))
+                    {
+                        var cancellationTokenSource = new CancellationTokenSource(timeout);
+                        var token = cancellationTokenSource.Token;
+                        token.Register((tcs) => ((TaskCompletionSource<byte[]>)tcs).TrySetCanceled(), taskCompletionSource);
+                    }
+                    SendCore(buf, taskCompletionSource);
+                    var recv = await taskCompletionSource.Task.ConfigureAwait(false);
+                    return recv;
+                }
+                catch (TaskCanceledException)
+                {
+                    if (repeatTimes > 0 && times < repeatTimes)
+                        continue;
+                    return null;
+                }
+                catch (Exception)
+                {
+                    return null;
+                }
+
+            }
+        }
+        private Task SendCore(byte[] buf, TaskCompletionSource<byte[]> waitTCS = null)
+        {
+            void OnRecv(object sender, UdpRecvEventArgs e)
+            {
+                if (e.Recv.Length < 3)
+                    return;
+                waitTCS.TrySetResult(e.Recv.AsSpan().Slice(0).ToArray());
+            }
+            foreach (var con in LisConnectors)
+            {
+                try
+                {
+                    if (waitTCS != null)
+                    {
+                        con.OnReceived += OnRecv;
+                        waitTCS.Task.ContinueWith((t) => con.OnReceived -= OnRecv);
+                    }
+                    //从指定网卡发送
+                    con.Send(buf, 0, buf.Length);
+                }
+                catch { }
+            }
+            var str = publicFun.ConvertHexToString(publicFun.ByteToHexStr(buf));
+            logger.Trace(str + "\r", TraceType.TX);
+            return Task.CompletedTask;
+        }
+        public byte[] SendFormat(String DevMac, byte CMD, String username, String pwd)
+        {
+            try
+            {
+                byte[] pack = new byte[22];
+                pack[0] = 0xFF;
+                pack[1] = 0x13;
+                pack[2] = CMD;
+                byte[] DevMacByte = publicFun.HexStringToByteArray(DevMac);
+                byte[] userByte = System.Text.Encoding.Default.GetBytes(username);
+                byte[] pwdByte = System.Text.Encoding.Default.GetBytes(pwd);
+                for (int i = 0; i < DevMacByte.Length; i++)
+                {
+                    pack[i + 3] = DevMacByte[i];
+                }
+                for (int i = 0; i < userByte.Length; i++)
+                {
+                    pack[i + 9] = userByte[i];
+                }
+                for (int i = 0; i < pwdByte.Length; i++)
+                {
+                    pack[i + 15] = pwdByte[i];
+                }
+                pack[21] = 0;
+                byte PACK_LRC = publicFun.LRC(pack);
+                pack[21] = PACK_LRC;
+                return pack;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            return null;
+        }
+        public byte[] SendFormat(String DevMac, byte CMD, String username, String pwd, byte[] buf, int length)
+        {
+            try
+            {
+                byte[] pack = new byte[22 + length];
+                //初始化
+                for (int i = 0; i < pack.Length; i++)
+                {
+                    pack[i] = 0x00;
+                }
+                pack[0] = 0xFF;
+                pack[1] = (byte)(0x13 + (byte)length);
+                pack[2] = CMD;
+                byte[] DevMacByte = publicFun.HexStringToByteArray(DevMac);
+                byte[] userByte = System.Text.Encoding.Default.GetBytes(username);
+                byte[] pwdByte = System.Text.Encoding.Default.GetBytes(pwd);
+                for (int i = 0; i < DevMacByte.Length; i++)
+                {
+                    pack[i + 3] = DevMacByte[i];
+                }
+                for (int i = 0; i < userByte.Length; i++)
+                {
+                    pack[i + 9] = userByte[i];
+                }
+                for (int i = 0; i < pwdByte.Length; i++)
+                {
+                    pack[i + 15] = pwdByte[i];
+                }
+                buf.CopyTo(pack, 21);
+                byte PACK_LRC = publicFun.LRC(pack);
+                pack[21 + length] = PACK_LRC;
+                return pack;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            return null;
+        }
+        public void SendCmd(byte[] buf)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+
+namespace ContentCore.Models
+{
+    /// <summary>
+    /// 连接类型(参数)
+    /// </summary>
+    [Flags]
+    public enum ConnectType
+    {
+        /// <summary>
+        /// 非Socket或UART
+        /// </summary>
+        OTHER = 0,
+        /// <summary>
+        /// 串口
+        /// </summary>
+        UART = 1,
+        /// <summary>
+        /// 套接字
+        /// </summary>
+        Socket = 2
+    }
+}

@@ -1,0 +1,7 @@
+namespace DRARAVAN.Models
+{
+    public class SimpleConfig
+    {
+        public string Lang { get; set; }
+    }
+}
