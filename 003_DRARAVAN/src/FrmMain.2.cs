@@ -9,6 +9,9 @@ using ContentCore.Events;
 using static ContentCore.Util.publicFun;
 using ContentCore.Communication;
 using Localization;
+using Autofac;
+using System.ComponentModel;
+using System.Linq;
 namespace DRARAVAN
 {
     public partial class FrmMain : Form
@@ -353,6 +356,7 @@ namespace DRARAVAN
 
                     byte[] recv3 = await this.udpSocketDeviceManager.SendWaitRecv(oc.NetSetBtn(Cmd.SAVE), TimeSpan.FromSeconds(6), 3);
                     var netData3 = oc.ParseSetRcvData(recv3);
+                    ShowSetResult(netData3.orderStatus == orderStatus.Success ? SetErrParamNum : SetErrParamNum + 1);
 
                     setFlag = false;
                     CurrentDev = null;
@@ -561,6 +565,13 @@ namespace DRARAVAN
             {
                 setFlag = false;
             }
+            finally
+            {
+                if (!tmrSendTimer.Enabled)
+                {
+                    setFlag = false;
+                }
+            }
 
         }
 
@@ -607,9 +618,315 @@ namespace DRARAVAN
         /// </summary>
         private void tsbtnLogExport_Click(object sender, EventArgs e)
         {
-            
-
+            using (SaveFileDialog dialog = new SaveFileDialog { Filter = "Log (*.txt)|*.txt", FileName = "Log_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".txt" })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    ExportLog(dialog.FileName);
+                }
+            }
         }
+
+        internal void ExportLog(string path)
+        {
+            try
+            {
+                System.IO.File.WriteAllText(path, rtb_Log.Text);
+                logger.Trace(LanguageManager.Instance.getLocaltionStr("lang_msg_Log_Export_Success") + " " + path);
+            }
+            catch (Exception ex)
+            {
+                logger.Error(ex, LanguageManager.Instance.getLocaltionStr("lang_msg_Log_Export_Fail"));
+            }
+        }
+
+        private void 清除ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            logger.ClearTrace();
+        }
+
+        #region 语言与帮助
+        private void toolStripZhCn_Click(object sender, EventArgs e)
+        {
+            SetLanguage("zh-CN");
+        }
+
+        private void toolStripZhEN_Click(object sender, EventArgs e)
+        {
+            SetLanguage("en-US");
+        }
+
+        /// <summary>
+        /// 切换界面语言，并保存到应用程序配置(ClDefaultLanguage)和config/config.json
+        /// </summary>
+        private void SetLanguage(string lang)
+        {
+            Language.AppCultureInfo = new System.Globalization.CultureInfo(lang);
+            System.Threading.Thread.CurrentThread.CurrentCulture = Language.AppCultureInfo;
+            System.Threading.Thread.CurrentThread.CurrentUICulture = Language.AppCultureInfo;
+            LanguageManager.LanguageName = Language.getLanName();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmMain));
+            resources.ApplyResources(this, "$this");
+            ApplyLanguage(resources, Controls);
+            foreach (ToolStrip strip in new ToolStrip[] { toolStrip1, contextMenuLog, contextMenuSend })
+            {
+                ApplyLanguage(resources, strip.Items);
+            }
+            foreach (DataGridViewColumn column in dgv_devices.Columns)
+            {
+                resources.ApplyResources(column, column.Name);
+            }
+            SetPDOHeaders();
+            toolBtnSerialPortStatus.Text = LanguageManager.Instance.getLocaltionStr(CommandSender.Instance.IsOpen ? "SerialPortClose" : "SerialPortOpen");
+            try
+            {
+                Language.SetAppConfig("ClDefaultLanguage", lang);
+                GlobalHelper.Intrance.Container.Resolve<Utils.ConfigHelper>().SaveLangConfig(lang);
+            }
+            catch (Exception ex)
+            {
+                logger.Error(ex);
+            }
+        }
+
+        private void ApplyLanguage(System.ComponentModel.ComponentResourceManager resources, Control.ControlCollection controls)
+        {
+            foreach (Control control in controls)
+            {
+                if (control is ComboBox)
+                {
+                    continue;
+                }
+                resources.ApplyResources(control, control.Name);
+                ApplyLanguage(resources, control.Controls);
+            }
+        }
+
+        private void ApplyLanguage(System.ComponentModel.ComponentResourceManager resources, ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                resources.ApplyResources(item, item.Name);
+                if (item is ToolStripDropDownItem dropDown)
+                {
+                    ApplyLanguage(resources, dropDown.DropDownItems);
+                }
+            }
+        }
+
+        private void toolStripMenuWeb_Click(object sender, EventArgs e)
+        {
+            OpenShell("http://" + NetConnectForm.KeyWords);
+        }
+
+        private void toolStripMenuInstruction_Click(object sender, EventArgs e)
+        {
+            OpenShell(System.IO.Path.Combine(Application.StartupPath, "Doc", "Instruction.pdf"));
+        }
+
+        /// <summary>
+        /// 通过系统外壳打开网址或文件，失败时写日志
+        /// </summary>
+        private void OpenShell(string target)
+        {
+            try
+            {
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(target) { UseShellExecute = true });
+            }
+            catch (Exception ex)
+            {
+                logger.Error(ex, target);
+            }
+        }
+        #endregion
+
+        #region 手动发送
+        private void btnSend_Click(object sender, EventArgs e)
+        {
+            string text = rtb_Send.Text.TrimEnd('\r', '\n');
+            if (text == "")
+            {
+                return;
+            }
+            byte[] data;
+            try
+            {
+                data = chbHex.Checked ? HexStringToByteArray(text) : System.Text.Encoding.UTF8.GetBytes(text + "\r\n");
+            }
+            catch (FormatException)
+            {
+                logger.Trace(LanguageManager.Instance.getLocaltionStr("InputHex"), TraceType.Warning);
+                return;
+            }
+            SendManua = true;
+            if (ConnectConfig.Instance.Type == ConnectType.Serial && CommandSender.Instance.IsOpen)
+            {
+                CommandSender.Instance.Send(data);
+            }
+            else if (ConnectConfig.Instance.Type == ConnectType.Net && CheckDevNotNull())
+            {
+                udpSocketDeviceManager.InitConnector(System.Net.IPAddress.Parse(CurrentDev.LocalIP), LocalPort, System.Net.IPAddress.Parse(CurrentDev.IP), CurrentDev.DevPort);
+                udpSocketDeviceManager.SendCmd(data);
+            }
+            else
+            {
+                logger.Trace(LanguageManager.Instance.getLocaltionStr("SerialCloseOrFile"), TraceType.Warning);
+            }
+        }
+
+        private void rtb_Send_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                e.SuppressKeyPress = true;
+                btnSend_Click(sender, e);
+            }
+        }
+
+        private void btnSend_KeyDown(object sender, KeyEventArgs e)
+        {
+            rtb_Send_KeyDown(sender, e);
+        }
+
+        /// <summary>
+        /// 发送框在文本和16进制之间转换
+        /// </summary>
+        private void chbHex_CheckedChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                rtb_Send.Text = chbHex.Checked ? ByteToHexStr(System.Text.Encoding.UTF8.GetBytes(rtb_Send.Text)) : ConvertHexToString(rtb_Send.Text);
+            }
+            catch (FormatException)
+            {
+                logger.Trace(LanguageManager.Instance.getLocaltionStr("InputHex"), TraceType.Warning);
+            }
+        }
+
+        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        {
+            rtb_Send.Clear();
+        }
+
+        private void btnClear_Click(object sender, EventArgs e)
+        {
+            rtb_Send.Clear();
+            logger.ClearTrace();
+        }
+        #endregion
+
+        #region 输入检查
+        /// <summary>
+        /// 检查整数输入范围，超出时提示字段名和范围并拒绝
+        /// </summary>
+        private void CheckRange(TextBox textBox, Label label, int min, int max, CancelEventArgs e)
+        {
+            if (textBox.Text != "" && !(int.TryParse(textBox.Text, out int value) && value >= min && value <= max))
+            {
+                e.Cancel = true;
+                logger.Trace(label.Text.TrimEnd(':', '：') + " " + string.Format(LanguageManager.Instance.getLocaltionStr("MSG_InputRange"), min, max), TraceType.Warning);
+            }
+        }
+
+        private void txtBS1_Validating(object sender, CancelEventArgs e)
+        {
+            CheckRange(txtBS1, lblBS1, 1, 16, e);
+        }
+
+        private void txtBS2_Validating(object sender, CancelEventArgs e)
+        {
+            CheckRange(txtBS2, lblBS2, 1, 8, e);
+        }
+
+        private void txtBRP_Validating(object sender, CancelEventArgs e)
+        {
+            CheckRange(txtBRP, lblBRP, 1, 1024, e);
+        }
+
+        private void txtSJW_Validating(object sender, CancelEventArgs e)
+        {
+            CheckRange(txtSJW, label21, 1, 4, e);
+        }
+
+        /// <summary>
+        /// 自定义波特率 = 36000 / (BRP * (1 + BS1 + BS2)) K
+        /// </summary>
+        private void txtBS1_Validated(object sender, EventArgs e)
+        {
+            if (int.TryParse(txtBS1.Text, out int bs1) && int.TryParse(txtBS2.Text, out int bs2) && int.TryParse(txtBRP.Text, out int brp) && brp > 0)
+            {
+                txtCANBaudcustomize.Text = 36000 / (brp * (1 + bs1 + bs2)) + "K";
+            }
+        }
+
+        private void txtNODEID_Validating(object sender, CancelEventArgs e)
+        {
+            CheckRange(txtNODEID, lblNODEID, 1, 127, e);
+        }
+
+        private void txtRemotPort_Validating(object sender, CancelEventArgs e)
+        {
+            CheckRange(txtRemotPort, lblRemotPort, 1, 65535, e);
+        }
+
+        private void txtSockALocalPort_Validating(object sender, CancelEventArgs e)
+        {
+            CheckRange(txtSockALocalPort, lblLocalPort, 1, 65535, e);
+        }
+
+        private void txtSubnetMask_Validating(object sender, CancelEventArgs e)
+        {
+            //子网掩码：连续的1后接连续的0
+            if (txtSubnetMask.Text != "" && !(System.Net.IPAddress.TryParse(txtSubnetMask.Text, out System.Net.IPAddress mask) && txtSubnetMask.Text.Split('.').Length == 4
+                && Convert.ToString(BitConverter.ToUInt32(mask.GetAddressBytes().Reverse().ToArray(), 0), 2).PadLeft(32, '0').TrimStart('1').IndexOf('1') < 0))
+            {
+                e.Cancel = true;
+                logger.Trace(LanguageManager.Instance.getLocaltionStr("SubnetMask") + " " + LanguageManager.Instance.getLocaltionStr("lang_msg_SubnetErr"), TraceType.Warning);
+            }
+        }
+
+        private void txtServerIp_Validating(object sender, CancelEventArgs e)
+        {
+            if (txtServerIp.Text != "" && !(System.Net.IPAddress.TryParse(txtServerIp.Text, out _) && txtServerIp.Text.Split('.').Length == 4))
+            {
+                e.Cancel = true;
+                logger.Trace(LanguageManager.Instance.getLocaltionStr("ServerIpAddress") + " " + LanguageManager.Instance.getLocaltionStr("lang_msg_staticIPErr"), TraceType.Warning);
+            }
+        }
+
+        /// <summary>
+        /// 地址输入框只允许数字和'.'
+        /// </summary>
+        private void ChinaNo_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            e.Handled = !(char.IsDigit(e.KeyChar) || e.KeyChar == '.' || char.IsControl(e.KeyChar));
+        }
+
+        private void rbCANBaud_CheckedChanged(object sender, EventArgs e)
+        {
+            cmbCANBaud.Enabled = rbCANBaud.Checked;
+            pnlCANBAUD.Enabled = rbCANBaudcustomize.Checked;
+        }
+
+        /// <summary>
+        /// DHCP时静态地址不可编辑
+        /// </summary>
+        private void cmbIPAddrType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            bool isStatic = cmbIPAddrType.SelectedIndex != 0;
+            txtStaticIP.Enabled = isStatic;
+            txtSubnetMask.Enabled = isStatic;
+            txtGateWayAddr.Enabled = isStatic;
+        }
+
+        /// <summary>
+        /// Modbus TCP主站时显示TCP参数
+        /// </summary>
+        private void cmbMDBSMOD_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            pnlTCP.Visible = cmbMDBSMOD.SelectedIndex == 1;
+        }
+        #endregion
         private void FrmMain_ResizeEnd(object sender, EventArgs e)
         {
             if (this.Width <= 740)

@@ -5,11 +5,18 @@
  */
 using System;
 using System.Windows.Forms;
-using CCClient;
 using UserControls;
 using Newtonsoft.Json;
 using Autofac.Core;
-using ContentCore.Common;
+using ContentCore.Events;
+using ContentCore.Models;
+using ContentCore.Util;
+using Localization;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
 
 
 namespace DRARAVAN
@@ -69,6 +76,531 @@ namespace DRARAVAN
                 }
             }
         }
+
+        #region PDO表
+        private int TPDOCount, TPDOPTCount, RPDOCount, RPDOPTCount;
+        private readonly DataTable TPDOTable = new DataTable("TPDO");
+        private readonly DataTable TPDOPTTable = new DataTable("TPDOPT");
+        private readonly DataTable RPDOTable = new DataTable("RPDO");
+        private readonly DataTable RPDOPTTable = new DataTable("RPDOPT");
+
+        //下拉列的选项，顺序即设备中的序号
+        private static readonly string[] SyncModes = { "Sync Cyclic", "Sync Acyclic", "Async" };
+        private static readonly string[] Units = { "Bit", "1 Byte", "2 Byte", "4 Byte", "8 Byte" };
+        private static readonly string[] UnitCodes = { "0", "1", "2", "4", "8" };
+        private static readonly string[] ByteOrders = { "ABCD", "CDAB", "BADC", "DCBA" };
+        private static readonly string[] TRegisterTypes = { "01 Coil", "02 Discrete Input", "03 Holding Register", "04 Input Register" };
+        private static readonly string[] RRegisterTypes = { "01 Coil", "03 Holding Register" };
+        private static readonly string[] VarColumns = { "Id", "PDOPTId", "VarName", "Unit", "ByteOffset", "BitOffset", "RegisterAddr", "RegisterType", "SlaveId", "ByteOrder" };
+        private static readonly Dictionary<string, string> HeaderKeys = new Dictionary<string, string>
+        {
+            { "PDOId", "PDO_ID" }, { "SynchronousCycle", "SYNCHRONOUS_CYCLE" }, { "SynchronousMode", "SYNCHRONOUS_MODE" }, { "PDOPTId", "PDOPTId" },
+            { "VarName", "VARIABLE_NAME" }, { "Unit", "UNIT" }, { "ByteOffset", "BYTEOFFSET" }, { "BitOffset", "BITOFFSET" }, { "RegisterAddr", "REGISTER_ADDRESS" },
+            { "RegisterType", "REGISTER_TYPE" }, { "SlaveId", "SLAVE_ID" }, { "ByteOrder", "ENDIAN" }, { "Delete", "OPERATION" }
+        };
+
+        private DataGridView[] PDOGrids => new[] { TPDODataGridView, TPDOPTDataGridView, RPDODataGridView, RPDOPTDataGridView };
+
+        private DataTable[] PDOTables => new[] { TPDOTable, TPDOPTTable, RPDOTable, RPDOPTTable };
+
+        private void InitPDOTables()
+        {
+            InitPDOTable(TPDOPTTable, TPDOPTDataGridView, VarColumns);
+            InitPDOTable(RPDOPTTable, RPDOPTDataGridView, VarColumns);
+            InitPDOTable(TPDOTable, TPDODataGridView, "Id", "PDOId", "COBID", "SynchronousCycle", "SynchronousMode");
+            InitPDOTable(RPDOTable, RPDODataGridView, "Id", "PDOId", "COBID");
+            SetPDOHeaders();
+        }
+
+        private void InitPDOTable(DataTable table, DataGridView grid, params string[] columns)
+        {
+            grid.AutoGenerateColumns = false;
+            foreach (string name in columns)
+            {
+                table.Columns.Add(name);
+                string[] items = name == "SynchronousMode" ? SyncModes : name == "Unit" ? Units : name == "ByteOrder" ? ByteOrders
+                    : name == "RegisterType" ? (grid == TPDOPTDataGridView ? TRegisterTypes : RRegisterTypes) : null;
+                DataGridViewColumn column = items == null ? (DataGridViewColumn)new DataGridViewTextBoxColumn() : new DataGridViewComboBoxColumn { DataSource = items };
+                column.Name = name;
+                column.DataPropertyName = name;
+                grid.Columns.Add(column);
+            }
+            grid.Columns.Add(new DataGridViewButtonColumn { Name = "Delete", UseColumnTextForButtonValue = true });
+            grid.DataSource = table;
+        }
+
+        /// <summary>
+        /// PDO表的列标题(随语言切换)
+        /// </summary>
+        private void SetPDOHeaders()
+        {
+            foreach (DataGridView grid in PDOGrids)
+            {
+                foreach (DataGridViewColumn column in grid.Columns)
+                {
+                    column.HeaderText = column.Name == "Id" ? (grid.Columns.Contains("VarName") ? LanguageManager.Instance.getLocaltionStr("VARIABLE_ID") : "ID")
+                        : column.Name == "COBID" ? "COB-ID" : LanguageManager.Instance.getLocaltionStr(HeaderKeys[column.Name]);
+                }
+                ((DataGridViewButtonColumn)grid.Columns["Delete"]).Text = LanguageManager.Instance.getLocaltionStr("DELETE");
+            }
+        }
+
+        private DataTable PDOTableOf(Cmd cmd)
+        {
+            return cmd == Cmd.GETTPDO ? TPDOTable : cmd == Cmd.GETTPDOPT ? TPDOPTTable : cmd == Cmd.GETRPDO ? RPDOTable : RPDOPTTable;
+        }
+
+        /// <summary>
+        /// 设备返回的PDO列表行(以\r\n分隔)加入对应的表
+        /// </summary>
+        private void AddPDORows(Cmd cmd, string data)
+        {
+            DataTable table = PDOTableOf(cmd);
+            foreach (string line in data.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] f = line.Split(',');
+                if (cmd == Cmd.GETTPDO)
+                {
+                    table.Rows.Add(f[0], f[1], f[2], f[3], SyncModes[int.Parse(f[4])]);
+                }
+                else if (cmd == Cmd.GETRPDO)
+                {
+                    table.Rows.Add(f[0], f[1], f[2]);
+                }
+                else
+                {
+                    bool tpdo = cmd == Cmd.GETTPDOPT, bit = f[3] == "0";
+                    int register = int.Parse(f[7]);
+                    table.Rows.Add(f[0], f[1], f[2], Units[Array.IndexOf(UnitCodes, f[3])], f[4], bit ? f[5] : null, f[6],
+                        tpdo ? (register > 0 ? TRegisterTypes[register - 1] : null) : RRegisterTypes[register == 1 ? 0 : 1], f[8],
+                        tpdo && bit ? null : ByteOrders[int.Parse(f[9])]);
+                }
+            }
+            table.AcceptChanges();
+            ShowPDOVariables();
+        }
+
+        /// <summary>
+        /// 表中一行转为设备的行格式(与查询回复相同)
+        /// </summary>
+        private string PDORowText(DataTable table, DataRow r)
+        {
+            if (table == TPDOTable)
+            {
+                return string.Join(",", r["Id"], r["PDOId"], r["COBID"], r["SynchronousCycle"], Math.Max(0, Array.IndexOf(SyncModes, r["SynchronousMode"].ToString())));
+            }
+            if (table == RPDOTable)
+            {
+                return string.Join(",", r["Id"], r["PDOId"], r["COBID"]);
+            }
+            string unit = UnitCodes[Math.Max(0, Array.IndexOf(Units, r["Unit"].ToString()))];
+            int register = table == TPDOPTTable ? Array.IndexOf(TRegisterTypes, r["RegisterType"].ToString()) + 1 : r["RegisterType"].ToString() == RRegisterTypes[0] ? 1 : 3;
+            return string.Join(",", r["Id"], r["PDOPTId"], r["VarName"], unit, r["ByteOffset"], unit == "0" ? r["BitOffset"] : "0", r["RegisterAddr"], register, r["SlaveId"],
+                Math.Max(0, Array.IndexOf(ByteOrders, r["ByteOrder"].ToString())));
+        }
+
+        /// <summary>
+        /// 只显示所选PDO的变量
+        /// </summary>
+        private void ShowPDOVariables()
+        {
+            foreach (var pair in new[] { Tuple.Create(TPDODataGridView, TPDOPTTable), Tuple.Create(RPDODataGridView, RPDOPTTable) })
+            {
+                string pdoId = pair.Item1.CurrentRow?.DataBoundItem is DataRowView row && row.Row.RowState != DataRowState.Deleted ? row["PDOId"].ToString() : "";
+                string filter = string.Format("PDOPTId = '{0}'", pdoId.Replace("'", "''"));
+                if (pair.Item2.DefaultView.RowFilter != filter)
+                {
+                    pair.Item2.DefaultView.RowFilter = filter;
+                }
+            }
+        }
+
+        private void TPDODataGridView_SelectionChanged(object sender, EventArgs e)
+        {
+            ShowPDOVariables();
+        }
+
+        private void RPDODataGridView_SelectionChanged(object sender, EventArgs e)
+        {
+            ShowPDOVariables();
+        }
+
+        private void TPDODataGridView_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            ShowPDOVariables();
+        }
+
+        private void RPDODataGridView_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            ShowPDOVariables();
+        }
+
+        /// <summary>
+        /// 位偏移只用于单位为Bit的变量
+        /// </summary>
+        private void TPDOPTDataGridView_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            foreach (DataGridViewRow row in ((DataGridView)sender).Rows)
+            {
+                row.Cells["BitOffset"].ReadOnly = row.Cells["Unit"].Value?.ToString() != Units[0];
+            }
+        }
+
+        private void RPDOPTDataGridView_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            TPDOPTDataGridView_DataBindingComplete(sender, e);
+        }
+
+        /// <summary>
+        /// 16进制列(COB-ID、寄存器地址)：只接受0~FFFF，否则保留原值
+        /// </summary>
+        private void ParseHexCell(DataGridView grid, DataGridViewCellParsingEventArgs e, int column)
+        {
+            if (e.ColumnIndex == column)
+            {
+                e.Value = int.TryParse(e.Value.ToString().Replace("0x", ""), System.Globalization.NumberStyles.HexNumber, null, out int result) && result >= 0 && result <= 65535
+                    ? result.ToString("X") : grid[e.ColumnIndex, e.RowIndex].Value;
+                e.ParsingApplied = true;
+            }
+        }
+
+        private void ShowHexPrefix(DataGridView grid, DataGridViewEditingControlShowingEventArgs e, int column)
+        {
+            if (e.Control is TextBox t && grid.CurrentCell.ColumnIndex == column && !t.Text.StartsWith("0x"))
+            {
+                t.Text = "0x" + t.Text;
+            }
+        }
+
+        private void RPDOPTDataGridView_CellParsing(object sender, DataGridViewCellParsingEventArgs e)
+        {
+            ParseHexCell(RPDOPTDataGridView, e, 6);
+        }
+
+        private void TPDODataGridView_CellParsing(object sender, DataGridViewCellParsingEventArgs e)
+        {
+            ParseHexCell(TPDODataGridView, e, 2);
+        }
+
+        private void RPDODataGridView_CellParsing(object sender, DataGridViewCellParsingEventArgs e)
+        {
+            ParseHexCell(RPDODataGridView, e, 2);
+        }
+
+        private void TPDODataGridView_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            ShowHexPrefix(TPDODataGridView, e, 2);
+        }
+
+        private void RPDODataGridView_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            ShowHexPrefix(RPDODataGridView, e, 2);
+        }
+
+        private void TPDOPTDataGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
+        {
+            e.ThrowException = false;
+            logger.Trace(LanguageManager.Instance.getLocaltionStr("MSG_CHECKED_FAILED") + " " + e.Exception?.Message, TraceType.Warning);
+        }
+
+        private void RPDOPTDataGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
+        {
+            TPDOPTDataGridView_DataError(sender, e);
+        }
+
+        private bool ConfirmDelete()
+        {
+            return MessageBox.Show(this, LanguageManager.Instance.getLocaltionStr("CONFIRM_DELETE"), Text, MessageBoxButtons.YesNo) == DialogResult.Yes;
+        }
+
+        /// <summary>
+        /// 删除PDO及其变量(设备删除PDO时同时删除其变量，变量行不再单独下发删除)
+        /// </summary>
+        private void DeletePDO(DataRow pdo, DataTable varTable)
+        {
+            foreach (DataRow variable in varTable.Select(string.Format("PDOPTId = '{0}'", pdo["PDOId"].ToString().Replace("'", "''"))))
+            {
+                varTable.Rows.Remove(variable);
+            }
+            pdo.Delete();
+        }
+
+        private void DeletePDORow(DataGridView grid, DataGridViewCellEventArgs e, DataTable varTable)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || grid.Columns[e.ColumnIndex].Name != "Delete" || !ConfirmDelete())
+            {
+                return;
+            }
+            DataRow row = ((DataRowView)grid.Rows[e.RowIndex].DataBoundItem).Row;
+            if (varTable == null)
+            {
+                row.Delete();
+            }
+            else
+            {
+                DeletePDO(row, varTable);
+            }
+            ShowPDOVariables();
+        }
+
+        private void TPDODataGridView_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            DeletePDORow(TPDODataGridView, e, TPDOPTTable);
+        }
+
+        private void TPDOPTDataGridView_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            DeletePDORow(TPDOPTDataGridView, e, null);
+        }
+
+        private void RPDODataGridView_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            DeletePDORow(RPDODataGridView, e, RPDOPTTable);
+        }
+
+        private void RPDOPTDataGridView_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            DeletePDORow(RPDOPTDataGridView, e, null);
+        }
+
+        private static int NextId(DataTable table, string column)
+        {
+            return table.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted)
+                .Select(r => int.TryParse(r[column].ToString(), out int id) ? id : 0).DefaultIfEmpty(0).Max() + 1;
+        }
+
+        //添加PDO(当前页：发送TPDO或接收RPDO)
+        private void btnAddReport_Click(object sender, EventArgs e)
+        {
+            bool send = tabReport.SelectedTab == tabSend;
+            DataTable table = send ? TPDOTable : RPDOTable;
+            DataGridView grid = send ? TPDODataGridView : RPDODataGridView;
+            int id = NextId(table, "Id"), pdoId = NextId(table, "PDOId");
+            if (send)
+            {
+                table.Rows.Add(id, pdoId, (0x180 + pdoId).ToString("X"), "0", SyncModes[0]);
+            }
+            else
+            {
+                table.Rows.Add(id, pdoId, (0x200 + pdoId).ToString("X"));
+            }
+            grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells[1];
+            ShowPDOVariables();
+        }
+
+        //为所选PDO添加变量
+        private void btnAddVar_Click(object sender, EventArgs e)
+        {
+            bool send = tabReport.SelectedTab == tabSend;
+            DataGridView grid = send ? TPDODataGridView : RPDODataGridView;
+            if (!(grid.CurrentRow?.DataBoundItem is DataRowView pdo))
+            {
+                logger.Trace(LanguageManager.Instance.getLocaltionStr("Selectfirst"), TraceType.Warning);
+                return;
+            }
+            DataTable table = send ? TPDOPTTable : RPDOPTTable;
+            int id = NextId(table, "Id");
+            table.Rows.Add(id, pdo["PDOId"], "Var" + id, Units[2], "0", null, "0", send ? TRegisterTypes[2] : RRegisterTypes[1], "1", ByteOrders[0]);
+        }
+
+        //删除当前页的全部PDO和变量
+        private void btnDeleteAll_Click(object sender, EventArgs e)
+        {
+            bool send = tabReport.SelectedTab == tabSend;
+            if (!ConfirmDelete())
+            {
+                return;
+            }
+            DataTable varTable = send ? TPDOPTTable : RPDOPTTable;
+            foreach (DataRow pdo in (send ? TPDOTable : RPDOTable).Select())
+            {
+                DeletePDO(pdo, varTable);
+            }
+            foreach (DataRow variable in varTable.Select())
+            {
+                variable.Delete();
+            }
+            ShowPDOVariables();
+        }
+
+        //从设备查询PDO表
+        private async void btnModbusQuery_Click(object sender, EventArgs e)
+        {
+            if (queryFlag || setFlag || isSearch)
+            {
+                return;
+            }
+            Cmd[] cmds = { Cmd.GETTPDO, Cmd.GETTPDOPT, Cmd.GETRPDO, Cmd.GETRPDOPT };
+            if (ConnectConfig.Instance.Type == ConnectType.Serial)
+            {
+                queryFlag = true;
+                OrderCmd.lisSendOrders.Clear();
+                foreach (Cmd cmd in cmds)
+                {
+                    oc.AddQuery(cmd);
+                }
+                tmrSendTimer_Tick(null, null);
+                return;
+            }
+            if (!CheckDevNotNull())
+            {
+                return;
+            }
+            queryFlag = true;
+            udpSocketDeviceManager.InitConnector(System.Net.IPAddress.Parse(CurrentDev.LocalIP), LocalPort, System.Net.IPAddress.Parse(CurrentDev.IP), CurrentDev.DevPort);
+            NetRcv rcv = null;
+            foreach (Cmd cmd in cmds)
+            {
+                rcv = oc.ParseQueryRcvData(await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(cmd), TimeSpan.FromSeconds(6), 3), cmd);
+                if (rcv.orderStatus != orderStatus.OK)
+                {
+                    break;
+                }
+                PDOTableOf(cmd).Rows.Clear();
+                int pages = (int.Parse(rcv.paramData) + 9) / 10;
+                for (int page = 1; page <= pages && rcv.orderStatus == orderStatus.OK; page++)
+                {
+                    rcv = oc.ParseQueryRcvData(await udpSocketDeviceManager.SendWaitRecv(oc.NetSet(cmd, page + ",10"), TimeSpan.FromSeconds(6), 3), cmd);
+                    if (rcv.orderStatus == orderStatus.OK)
+                    {
+                        AddPDORows(cmd, rcv.paramData);
+                    }
+                }
+                if (rcv.orderStatus != orderStatus.OK)
+                {
+                    break;
+                }
+            }
+            if (rcv.orderStatus == orderStatus.TimeOut)
+            {
+                TimeoutHint();
+            }
+            queryFlag = false;
+        }
+
+        /// <summary>
+        /// 表的改动下发到设备：删除的行DEL，新增或修改的行ADD(同Id替换)
+        /// </summary>
+        private async Task PDOTableToDevice(DataTable table, Cmd addCmd, Cmd delCmd)
+        {
+            foreach (DataRow row in table.Rows.Cast<DataRow>().ToList())
+            {
+                if (row.RowState == DataRowState.Deleted || (row.RowState == DataRowState.Modified && !Equals(row["Id", DataRowVersion.Original], row["Id"])))
+                {
+                    await SetPDORow(delCmd, row["Id", DataRowVersion.Original].ToString());
+                }
+                if (row.RowState == DataRowState.Added || row.RowState == DataRowState.Modified)
+                {
+                    await SetPDORow(addCmd, PDORowText(table, row));
+                }
+            }
+            table.AcceptChanges();
+        }
+
+        private async Task SetPDORow(Cmd cmd, string value)
+        {
+            if (ConnectConfig.Instance.Type == ConnectType.Serial)
+            {
+                oc.AddSave(cmd, value);
+                return;
+            }
+            NetRcv rcv = oc.ParseSetRcvData(await udpSocketDeviceManager.SendWaitRecv(oc.NetSet(cmd, value), TimeSpan.FromSeconds(6), 3));
+            if (rcv.orderStatus != orderStatus.Success)
+            {
+                SetErrParamNum++;
+            }
+        }
+
+        private Task TPDOTableToDevice()
+        {
+            return PDOTableToDevice(TPDOTable, Cmd.ADDTPDO, Cmd.DELTPDO);
+        }
+
+        private Task TPDOPTTableToDevice()
+        {
+            return PDOTableToDevice(TPDOPTTable, Cmd.ADDTPDOPT, Cmd.DELTPDOPT);
+        }
+
+        private Task RPDOTableToDevice()
+        {
+            return PDOTableToDevice(RPDOTable, Cmd.ADDRPDO, Cmd.DELRPDO);
+        }
+
+        private Task RPDOPTTableToDevice()
+        {
+            return PDOTableToDevice(RPDOPTTable, Cmd.ADDRPDOPT, Cmd.DELRPDOPT);
+        }
+        #endregion
+
+        #region 导出、导入PDO表
+        private void btnModbusExport_Click(object sender, EventArgs e)
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog { Filter = "JSON (*.json)|*.json" })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    ExportPDOTables(dialog.FileName);
+                }
+            }
+        }
+
+        private void btnModbusImport_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog { Filter = "JSON (*.json)|*.json|*.*|*.*" })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    ImportPDOTables(dialog.FileName);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 四个表(不含已删除行)保存为JSON：{"TPDO":[...],"TPDOPT":[...],"RPDO":[...],"RPDOPT":[...]}
+        /// </summary>
+        internal void ExportPDOTables(string path)
+        {
+            File.WriteAllText(path, JsonConvert.SerializeObject(PDOTables.ToDictionary(t => t.TableName, t => new DataView(t).ToTable()), Formatting.Indented));
+            logger.Trace(LanguageManager.Instance.getLocaltionStr("SaveSuc") + " " + path);
+        }
+
+        /// <summary>
+        /// 从JSON文件读取四个表；文件格式不符时拒绝，表保持不变
+        /// </summary>
+        internal void ImportPDOTables(string path)
+        {
+            Dictionary<string, DataTable> tables;
+            try
+            {
+                tables = JsonConvert.DeserializeObject<Dictionary<string, DataTable>>(File.ReadAllText(path));
+                foreach (DataTable table in PDOTables)
+                {
+                    DataTable source = tables[table.TableName];
+                    if (source.Rows.Count > 0 && table.Columns.Cast<DataColumn>().Any(c => !source.Columns.Contains(c.ColumnName)))
+                    {
+                        throw new FormatException(table.TableName);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                logger.Trace(LanguageManager.Instance.getLocaltionStr("MSG_CHECKED_FAILED") + " " + path + " " + ex.Message, TraceType.Warning);
+                return;
+            }
+            foreach (DataTable table in PDOTables)
+            {
+                foreach (DataRow row in table.Select())
+                {
+                    row.Delete();
+                }
+                foreach (DataRow row in tables[table.TableName].Rows)
+                {
+                    table.Rows.Add(table.Columns.Cast<DataColumn>().Select(c => row[c.ColumnName]).ToArray());
+                }
+            }
+            ShowPDOVariables();
+        }
+        #endregion
 
         /// <summary>
         /// 清理所有正在使用的资源。

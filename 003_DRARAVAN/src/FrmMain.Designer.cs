@@ -9,19 +9,6 @@ namespace DRARAVAN
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        /// <summary>
-        /// Clean up any resources being used.
-        /// </summary>
-        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         #region Windows Form Designer generated code
 
         /// <summary>
@@ -1414,5 +1401,145 @@ namespace DRARAVAN
         }
 
         #endregion
+
+        private UserControls.SplitContainerEx splitContainerEx1;
+        private UserControls.definePanel definePanel1;
+        private System.Windows.Forms.TabControl tabConn;
+        private System.Windows.Forms.TabPage tbInfoAll;
+        private System.Windows.Forms.FlowLayoutPanel fl_InfoAll;
+        private System.Windows.Forms.GroupBox gbGateWayInfo;
+        private System.Windows.Forms.Label lbl_GateWayInfo;
+        private System.Windows.Forms.TextBox txtMacAddr;
+        private System.Windows.Forms.TextBox txtSN;
+        private System.Windows.Forms.TextBox txtFwVer;
+        private System.Windows.Forms.TextBox txtProductType;
+        private System.Windows.Forms.TextBox txtProductVer;
+        private System.Windows.Forms.Label lblMacAddr;
+        private System.Windows.Forms.Label lblSN;
+        private System.Windows.Forms.Label lblFwVer;
+        private System.Windows.Forms.Label lblProductType;
+        private System.Windows.Forms.Label lblProductModel;
+        private System.Windows.Forms.GroupBox groupBox5;
+        private System.Windows.Forms.RadioButton rbCANopenMaster;
+        private System.Windows.Forms.RadioButton rbCANopenSlave;
+        private System.Windows.Forms.Label lblDataChannal;
+        private System.Windows.Forms.TabPage tb_InterfaceSet;
+        private System.Windows.Forms.FlowLayoutPanel fl_InterfaceSet;
+        private System.Windows.Forms.GroupBox gbCANParams;
+        private System.Windows.Forms.Panel pnlCANBAUD;
+        private System.Windows.Forms.Label label21;
+        private System.Windows.Forms.TextBox txtSJW;
+        private System.Windows.Forms.Label lblBRP;
+        private System.Windows.Forms.TextBox txtBRP;
+        private System.Windows.Forms.Label lblBS2;
+        private System.Windows.Forms.TextBox txtBS2;
+        private System.Windows.Forms.Label lblBS1;
+        private System.Windows.Forms.TextBox txtBS1;
+        private System.Windows.Forms.Panel pnlCAN;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.TextBox txtCANBaudcustomize;
+        private System.Windows.Forms.RadioButton rbCANBaudcustomize;
+        private System.Windows.Forms.ComboBox cmbCANBaud;
+        private System.Windows.Forms.RadioButton rbCANBaud;
+        private System.Windows.Forms.Label lblCANID;
+        private System.Windows.Forms.TextBox txtCANID;
+        private System.Windows.Forms.RadioButton rdbtnCAN;
+        private System.Windows.Forms.Label lblProtocol;
+        private System.Windows.Forms.Label lblLoraParams;
+        private System.Windows.Forms.GroupBox gbSerial;
+        private System.Windows.Forms.Label lblStop;
+        private System.Windows.Forms.Label lblCheck;
+        private System.Windows.Forms.ComboBox cmbStop;
+        private System.Windows.Forms.ComboBox cmbData;
+        private System.Windows.Forms.ComboBox cmbCheck;
+        private System.Windows.Forms.Label lblData;
+        private System.Windows.Forms.ComboBox cmbBaudRate;
+        private System.Windows.Forms.Label lblBaudRate;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.GroupBox gbNet;
+        private UserControls.TextBoxUi txtDNS;
+        private System.Windows.Forms.Label label7;
+        private UserControls.TextBoxUi txtStaticIP;
+        private UserControls.TextBoxUi txtSubnetMask;
+        private UserControls.TextBoxUi txtGateWayAddr;
+        private System.Windows.Forms.Label label72;
+        private System.Windows.Forms.Label label71;
+        private System.Windows.Forms.Label label70;
+        private System.Windows.Forms.ComboBox cmbIPAddrType;
+        private System.Windows.Forms.Label label69;
+        private System.Windows.Forms.Label lblNerParams;
+        private System.Windows.Forms.TabPage tb_modbus;
+        private System.Windows.Forms.FlowLayoutPanel fl_modbus;
+        private System.Windows.Forms.GroupBox groupBox10;
+        private System.Windows.Forms.Label lblNODEID;
+        private System.Windows.Forms.TextBox txtNODEID;
+        private System.Windows.Forms.Panel pnlTCP;
+        private System.Windows.Forms.Label lblRemotPort;
+        private System.Windows.Forms.TextBox txtRemotPort;
+        private System.Windows.Forms.Label lblLocalPort;
+        private System.Windows.Forms.TextBox txtSockALocalPort;
+        private System.Windows.Forms.Label lblServerIp;
+        private System.Windows.Forms.TextBox txtServerIp;
+        private System.Windows.Forms.ComboBox cmbMDBSMOD;
+        private System.Windows.Forms.Label lblMDBSMOD;
+        private System.Windows.Forms.GroupBox groupBox11;
+        private System.Windows.Forms.Panel panel2;
+        private System.Windows.Forms.TabControl tabReport;
+        private System.Windows.Forms.TabPage tabSend;
+        private System.Windows.Forms.SplitContainer splitContainer2;
+        private System.Windows.Forms.DataGridView TPDODataGridView;
+        private System.Windows.Forms.DataGridView TPDOPTDataGridView;
+        private System.Windows.Forms.TabPage tabRcv;
+        private System.Windows.Forms.SplitContainer splitContainer3;
+        private System.Windows.Forms.DataGridView RPDODataGridView;
+        private System.Windows.Forms.DataGridView RPDOPTDataGridView;
+        private System.Windows.Forms.Panel panel4;
+        private System.Windows.Forms.Button btnDeleteAll;
+        private System.Windows.Forms.Button btnModbusQuery;
+        private System.Windows.Forms.Button btnModbusExport;
+        private System.Windows.Forms.Button btnModbusImport;
+        private System.Windows.Forms.Button btnAddVar;
+        private System.Windows.Forms.Button btnAddReport;
+        private System.Windows.Forms.DataGridView dgv_devices;
+        private System.Windows.Forms.DataGridViewTextBoxColumn deviceIP;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DeviceName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn MacAddr;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Version;
+        private System.Windows.Forms.DataGridViewButtonColumn colNetCard;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Button btnRestart;
+        private System.Windows.Forms.Button btnRestore;
+        private System.Windows.Forms.ToolStrip toolStrip1;
+        private System.Windows.Forms.ToolStripSplitButton toolStripbtn_Connect;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3;
+        private System.Windows.Forms.ToolStripMenuItem 网络连接ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSplitButton toolBtnSerialPortStatus;
+        private System.Windows.Forms.ToolStripMenuItem memuSerialPortSet;
+        private System.Windows.Forms.ToolStripSplitButton toolBtnNetStastus;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem4;
+        private System.Windows.Forms.ToolStripButton tsbtnEnterConfigState;
+        private System.Windows.Forms.ToolStripButton tsbtnReadParam;
+        private System.Windows.Forms.ToolStripButton tsSetParam;
+        private System.Windows.Forms.ToolStripButton tsbtnExitConfigState;
+        private System.Windows.Forms.ToolStripButton tsbtnFwUP;
+        private System.Windows.Forms.ToolStripSplitButton tsbtnLanguage;
+        private System.Windows.Forms.ToolStripMenuItem toolStripZhCn;
+        private System.Windows.Forms.ToolStripMenuItem toolStripEN;
+        private System.Windows.Forms.ToolStripSplitButton tsBtnhelp;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuWeb;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuInstruction;
+        private System.Windows.Forms.ToolStripButton tsbtnLogExport;
+        private System.Windows.Forms.SplitContainer splitContainer1;
+        private System.Windows.Forms.RichTextBox rtb_Log;
+        private System.Windows.Forms.ContextMenuStrip contextMenuLog;
+        private System.Windows.Forms.ToolStripMenuItem 清除ToolStripMenuItem;
+        private System.Windows.Forms.CheckBox chbScrollNewMsg;
+        private System.Windows.Forms.RichTextBox rtb_Send;
+        private System.Windows.Forms.ContextMenuStrip contextMenuSend;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
+        private System.Windows.Forms.CheckBox chbHex;
+        private System.Windows.Forms.Button btnSend;
+        private System.Windows.Forms.Button btnClear;
+        private System.Windows.Forms.Timer tmrSendTimer;
     }
 }

@@ -12,6 +12,15 @@ namespace DRARAVAN
     using System.Net.Sockets;
     using System.Text.RegularExpressions;
     using System.Windows.Forms;
+    using ContentCore.Abstracts;
+    using ContentCore.Communication;
+    using ContentCore.Events;
+    using Localization;
+    using Prism.Events;
+    using System.Collections.Generic;
+    using System.Text;
+    using System.Drawing;
+    using System.Threading;
 
     /// <summary>
     /// 窗体主页
@@ -115,13 +124,13 @@ namespace DRARAVAN
 				//CANopen模式
 				buffer = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GETCANM), TimeSpan.FromSeconds(6), 3);
 				rcvld = oc.ParseQueryRcvData(buffer, Cmd.GETCANM);
-				qp = new QueryParam { cmd = Cmd.GETCANM };
+				qp = new QueryParam { cmd = Cmd.CANType };
 				if (rcvld.orderStatus == orderStatus.OK)
 				{
 					if (rcvld.paramData.Contains("Master"))
-					{ rbCANopenMaster.Enabled = true; }
+					{ rbCANopenMaster.Checked = true; }
 					else
-					{ rbCANopenSlave.Enabled = true; }
+					{ rbCANopenSlave.Checked = true; }
 					qp.param = rcvld.paramData;
 					publicFun.lisqueryParams.Add(qp);
 				}
@@ -138,7 +147,7 @@ namespace DRARAVAN
 				//CANbaud
 				buffer = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GETBR), TimeSpan.FromSeconds(6), 3);
 				rcvld = oc.ParseQueryRcvData(buffer, Cmd.GETBR);
-				qp = new QueryParam { cmd = Cmd.GETBR };
+				qp = new QueryParam { cmd = Cmd.CANBaud };
 				if (rcvld.orderStatus == orderStatus.OK)
 				{
 					string[] str_arr = rcvld.paramData.Split(',');
@@ -172,7 +181,7 @@ namespace DRARAVAN
 				//CAN波特率配置
 				buffer = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GETCANSET), TimeSpan.FromSeconds(6), 3);
 				rcvld = oc.ParseQueryRcvData(buffer, Cmd.GETCANSET);
-				qp = new QueryParam { cmd = Cmd.GETCANSET };
+				qp = new QueryParam { cmd = Cmd.CANBaudUserDefinedTIMR };
 				if (rcvld.orderStatus == orderStatus.OK)
 				{
 					string[] str_arr = rcvld.paramData.Split(',');
@@ -196,7 +205,7 @@ namespace DRARAVAN
 				//串口设置
 				buffer = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GETI), TimeSpan.FromSeconds(6), 3);
 				rcvld = oc.ParseQueryRcvData(buffer, Cmd.GETI);
-				qp = new QueryParam { cmd = Cmd.GETI };
+				qp = new QueryParam { cmd = Cmd.Baud };
 				if (rcvld.orderStatus == orderStatus.OK)
 				{
 					string[] str_arr = rcvld.paramData.Split(',');
@@ -220,7 +229,7 @@ namespace DRARAVAN
 				//以太网设置
 				buffer = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GETE), TimeSpan.FromSeconds(6), 3);
 				rcvld = oc.ParseQueryRcvData(buffer, Cmd.GETE);
-				qp = new QueryParam { cmd = Cmd.GETE };
+				qp = new QueryParam { cmd = Cmd.WANNEG };
 				if (rcvld.orderStatus == orderStatus.OK)
 				{
 					string[] str_arr = rcvld.paramData.Split(',');
@@ -270,7 +279,7 @@ namespace DRARAVAN
 				//Sock协议设置
 				buffer = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GETG), TimeSpan.FromSeconds(6), 3);
 				rcvld = oc.ParseQueryRcvData(buffer, Cmd.GETG);
-				qp = new QueryParam { cmd = Cmd.GETG };
+				qp = new QueryParam { cmd = Cmd.WKMOD };
 				if (rcvld.orderStatus == orderStatus.OK)
 				{
 					string[] str_arr = rcvld.paramData.Split(',');
@@ -323,7 +332,7 @@ namespace DRARAVAN
 				//桥接通道设置
 				buffer = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.BS), TimeSpan.FromSeconds(6), 3);
 				rcvld = oc.ParseQueryRcvData(buffer, Cmd.BS);
-				qp = new QueryParam { cmd = Cmd.BS };
+				qp = new QueryParam { cmd = Cmd.SOCKALPT };
 				if (rcvld.orderStatus == orderStatus.OK)
 				{
 					string[] str_arr = rcvld.paramData.Split(',');
@@ -346,7 +355,7 @@ namespace DRARAVAN
 				//透传串口modbusRTU协议设置
 				buffer = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.MDEV), TimeSpan.FromSeconds(6), 3);
 				rcvld = oc.ParseQueryRcvData(buffer, Cmd.MDEV);
-				qp = new QueryParam { cmd = Cmd.MDEV };
+				qp = new QueryParam { cmd = Cmd.MDBSMOD };
 				if (rcvld.orderStatus == orderStatus.OK)
 				{
 					if (rcvld.paramData == "RTUM")
@@ -373,7 +382,7 @@ namespace DRARAVAN
 				//本机站号
 				buffer = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.NODE), TimeSpan.FromSeconds(6), 3);
 				rcvld = oc.ParseQueryRcvData(buffer, Cmd.NODE);
-				qp = new QueryParam { cmd = Cmd.NODE };
+				qp = new QueryParam { cmd = Cmd.NODEID };
 				if (rcvld.orderStatus == orderStatus.OK)
 				{
 					txtNODEID.Text = rcvld.paramData;
@@ -769,5 +778,516 @@ namespace DRARAVAN
 			SetParam();
 		}
         #endregion
+
+		#region 构造、加载与关闭
+		private readonly IEventAggregator eventAggregator;
+		private readonly ISimpleLogger logger;
+		private readonly IBroadcastManager broadcastManager;
+		private readonly IUdpSocketDeviceManager udpSocketDeviceManager;
+		private readonly OrderCmd oc = new OrderCmd();
+		private NetConnectForm netConnectForm;
+
+		/// <summary>
+		/// 当前选中的网络设备
+		/// </summary>
+		public DiscoveredDevice CurrentDev;
+		public string DevIp;
+		private bool isSearch;
+		private int SetErrParamNum;
+		private string serialPortName = "COM1";
+		private int serialBaudRate = 115200;
+		private readonly List<DiscoveredDevice> lisDevices = new List<DiscoveredDevice>();
+		private readonly DataTable dtDevice = new DataTable();
+
+		/// <summary>
+		/// 读取参数时依次查询的指令(与NetQuery相同)
+		/// </summary>
+		private static readonly Cmd[] ReadCmds = { Cmd.PT, Cmd.FV, Cmd.MAC, Cmd.SN, Cmd.GETCANM, Cmd.GETBR, Cmd.GETCANSET, Cmd.GETI, Cmd.GETE, Cmd.DNS, Cmd.GETG, Cmd.BS, Cmd.MDEV, Cmd.NODE, Cmd.GETTPDO, Cmd.GETTPDOPT, Cmd.GETRPDO, Cmd.GETRPDOPT };
+
+		/// <summary>
+		/// 查询指令对应的设置指令，读取到的参数以设置指令保存在lisqueryParams中
+		/// </summary>
+		private static readonly Dictionary<Cmd, Cmd> QuerySetCmds = new Dictionary<Cmd, Cmd>
+		{
+			{ Cmd.GETCANM, Cmd.CANType }, { Cmd.GETBR, Cmd.CANBaud }, { Cmd.GETCANSET, Cmd.CANBaudUserDefinedTIMR }, { Cmd.GETI, Cmd.Baud },
+			{ Cmd.GETE, Cmd.WANNEG }, { Cmd.GETG, Cmd.WKMOD }, { Cmd.BS, Cmd.SOCKALPT }, { Cmd.MDEV, Cmd.MDBSMOD }, { Cmd.NODE, Cmd.NODEID }
+		};
+
+		public FrmMain(IEventAggregator eventAggregator, ISimpleLogger logger, IBroadcastManager broadcastManager, IUdpSocketDeviceManager udpSocketDeviceManager)
+		{
+			InitializeComponent();
+			this.eventAggregator = eventAggregator;
+			this.logger = logger;
+			this.broadcastManager = broadcastManager;
+			this.udpSocketDeviceManager = udpSocketDeviceManager;
+			CommandSender.Instance.Logger = logger;
+			CommandSender.Instance.Received += SerialReceived;
+			dtDevice.Columns.Add("deviceIP");
+			dtDevice.Columns.Add("DeviceName");
+			dtDevice.Columns.Add("MacAddr");
+			dtDevice.Columns.Add("Version");
+			dgv_devices.VirtualMode = false;
+			dgv_devices.DataSource = dtDevice;
+			InitPDOTables();
+		}
+
+		private void FrmMain_Load(object sender, EventArgs e)
+		{
+			eventAggregator.GetEvent<TraceEvent>().Subscribe(ShowTrace, ThreadOption.UIThread);
+			eventAggregator.GetEvent<ClearTraceEvent>().Subscribe(rtb_Log.Clear, ThreadOption.UIThread);
+			SetConfigButtons(false);
+			logger.Trace(this.Text + " " + Application.ProductVersion);
+		}
+
+		private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			CommandSender.Instance.Close();
+			CloseNet();
+		}
+
+		/// <summary>
+		/// 日志显示：时间、收发标记，错误红色、警告橙色、发送蓝色、接收绿色
+		/// </summary>
+		private void ShowTrace(TraceEventArgs e)
+		{
+			string head = e.Type == TraceType.TX ? "TX: " : e.Type == TraceType.RX ? "RX: " : "";
+			rtb_Log.SelectionStart = rtb_Log.TextLength;
+			rtb_Log.SelectionColor = e.Type == TraceType.Error ? Color.Red : e.Type == TraceType.Warning ? Color.DarkOrange
+				: e.Type == TraceType.TX ? Color.Blue : e.Type == TraceType.RX ? Color.Green : Color.Black;
+			rtb_Log.AppendText(string.Format("[{0:HH:mm:ss.fff}] {1}{2}\n", DateTime.Now, head, e.Message.TrimEnd('\r', '\n')));
+			if (chbScrollNewMsg.Checked)
+			{
+				rtb_Log.ScrollToCaret();
+			}
+		}
+
+		/// <summary>
+		/// 读取、设置按钮仅在连接后可用；进入/退出配置仅用于串口
+		/// </summary>
+		private void SetConfigButtons(bool connected)
+		{
+			tsbtnReadParam.Enabled = connected;
+			tsSetParam.Enabled = connected;
+			tsbtnEnterConfigState.Enabled = connected && CommandSender.Instance.IsOpen;
+			tsbtnExitConfigState.Enabled = connected && CommandSender.Instance.IsOpen;
+		}
+		#endregion
+
+		#region 连接方式
+		private void toolStripbtn_Connect_ButtonClick(object sender, EventArgs e)
+		{
+			toolStripbtn_Connect.ShowDropDown();
+		}
+
+		//串口连接
+		private void toolStripMenuItem3_Click(object sender, EventArgs e)
+		{
+			CloseNet();
+			toolBtnSerialPortStatus.Visible = true;
+			toolBtnNetStastus.Visible = false;
+			SetConfigButtons(CommandSender.Instance.IsOpen);
+		}
+
+		//网络连接
+		private void 网络连接ToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			if (CommandSender.Instance.IsOpen)
+			{
+				toolBtnSerialPortStatus_ButtonClick(sender, e);
+			}
+			toolBtnSerialPortStatus.Visible = false;
+			toolBtnNetStastus.Visible = true;
+		}
+
+		/// <summary>
+		/// 离开网络模式：关闭网络连接
+		/// </summary>
+		private void CloseNet()
+		{
+			if (netConnectForm != null)
+			{
+				netConnectForm.CloseNet();
+			}
+			else
+			{
+				udpSocketDeviceManager.CloseConnector();
+			}
+			CurrentDev = null;
+			if (ConnectConfig.Instance.Type == ConnectType.Net)
+			{
+				ConnectConfig.Instance.Type = ConnectType.Unknown;
+				SetConfigButtons(false);
+			}
+		}
+
+		//串口设置
+		private void memuSerialPortSet_Click(object sender, EventArgs e)
+		{
+			using (Form dialog = new Form { Name = "FrmSerialPortSet", Text = memuSerialPortSet.Text, FormBorderStyle = FormBorderStyle.FixedDialog, ClientSize = new Size(260, 110), StartPosition = FormStartPosition.CenterParent, MaximizeBox = false, MinimizeBox = false })
+			{
+				ComboBox cmbPortName = new ComboBox { Name = "cmbPortName", Location = new Point(90, 12), Width = 150, Text = serialPortName };
+				cmbPortName.Items.AddRange(System.IO.Ports.SerialPort.GetPortNames());
+				ComboBox cmbPortBaud = new ComboBox { Name = "cmbPortBaud", Location = new Point(90, 42), Width = 150, DropDownStyle = ComboBoxStyle.DropDownList };
+				cmbPortBaud.Items.AddRange(new object[] { "9600", "19200", "38400", "57600", "115200", "230400" });
+				cmbPortBaud.SelectedItem = serialBaudRate.ToString();
+				Button btnOK = new Button { Name = "btnOK", Text = "OK", DialogResult = DialogResult.OK, Location = new Point(165, 76) };
+				dialog.Controls.AddRange(new Control[] { new Label { Text = LanguageManager.Instance.getLocaltionStr("SerialPort"), Location = new Point(10, 15), AutoSize = true }, cmbPortName,
+					new Label { Text = LanguageManager.Instance.getLocaltionStr("Rate"), Location = new Point(10, 45), AutoSize = true }, cmbPortBaud, btnOK });
+				dialog.AcceptButton = btnOK;
+				if (dialog.ShowDialog(this) == DialogResult.OK && cmbPortName.Text.Trim() != "")
+				{
+					serialPortName = cmbPortName.Text.Trim();
+					serialBaudRate = int.Parse(cmbPortBaud.Text);
+				}
+			}
+		}
+
+		//打开/关闭串口
+		private void toolBtnSerialPortStatus_ButtonClick(object sender, EventArgs e)
+		{
+			if (CommandSender.Instance.IsOpen)
+			{
+				CommandSender.Instance.Close();
+				OrderCmd.lisSendOrders.Clear();
+				tmrSendTimer.Stop();
+				queryFlag = false;
+				setFlag = false;
+				toolBtnSerialPortStatus.Text = LanguageManager.Instance.getLocaltionStr("SerialPortOpen");
+				ConnectConfig.Instance.Type = ConnectType.Unknown;
+				SetConfigButtons(false);
+				logger.Trace(LanguageManager.Instance.getLocaltionStr("CloseSeriport") + " " + serialPortName);
+				return;
+			}
+			try
+			{
+				CloseNet();
+				CommandSender.Instance.Open(serialPortName, serialBaudRate);
+				toolBtnSerialPortStatus.Text = LanguageManager.Instance.getLocaltionStr("SerialPortClose");
+				ConnectConfig.Instance.Type = ConnectType.Serial;
+				SetConfigButtons(true);
+				logger.Trace(LanguageManager.Instance.getLocaltionStr("OpenedSerial") + " " + serialPortName);
+			}
+			catch (Exception ex)
+			{
+				CommandSender.Instance.Close();
+				logger.Error(ex, LanguageManager.Instance.getLocaltionStr("SerialNotOpen") + " " + serialPortName);
+			}
+		}
+
+		//进入配置状态
+		private void tsbtnEnterConfigState_Click(object sender, EventArgs e)
+		{
+			CommandSender.Instance.EnterConfig();
+		}
+		#endregion
+
+		#region 搜索与选择设备
+		private async void toolBtnNetStastus_ButtonClick(object sender, EventArgs e)
+		{
+			if (isSearch || queryFlag || setFlag)
+			{
+				return;
+			}
+			isSearch = true;
+			lisDevices.Clear();
+			dtDevice.Rows.Clear();
+			try
+			{
+				CancellationTokenSource cts = new CancellationTokenSource(TimeSpan.FromSeconds(3));
+				await broadcastManager.StartSearch(cts.Token, dev =>
+				{
+					lisDevices.Add(dev);
+					dtDevice.Rows.Add(dev.IP, dev.DevName, dev.MAC, dev.Ver);
+					return System.Threading.Tasks.Task.CompletedTask;
+				}, string.Format("{0}:{1}", NetConnectForm.KeyWords, NetConnectForm.BroadcastPort), IPAndPortHelper.GetFirstAvailablePort(5000));
+			}
+			catch (Exception ex)
+			{
+				logger.Trace(string.Format(LanguageManager.Instance.getLocaltionStr("lang_msg_SearchDevErr"), ex.Message), TraceType.Error);
+			}
+			isSearch = false;
+		}
+
+		private void dgv_devices_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
+		{
+			if (e.RowIndex < 0 || e.RowIndex >= lisDevices.Count || isSearch)
+			{
+				return;
+			}
+			DiscoveredDevice dev = lisDevices[e.RowIndex];
+			if (dgv_devices.Columns[e.ColumnIndex] == colNetCard)
+			{
+				OpenShell("http://" + dev.IP);
+				return;
+			}
+			if (CommandSender.Instance.IsOpen)
+			{
+				toolBtnSerialPortStatus_ButtonClick(sender, e);
+			}
+			CurrentDev = dev;
+			ConnectConfig.Instance.Type = ConnectType.Net;
+			SetConfigButtons(true);
+			logger.Trace(LanguageManager.Instance.getLocaltionStr("ConnectNet") + " " + dev.IP + " " + dev.MAC);
+		}
+
+		//模块地址设置
+		private void toolStripMenuItem4_Click(object sender, EventArgs e)
+		{
+			netConnectForm = new NetConnectForm(logger, broadcastManager, udpSocketDeviceManager);
+			if (netConnectForm.ShowDialog(this) == DialogResult.OK && NetConnectForm.currentDev != null)
+			{
+				if (CommandSender.Instance.IsOpen)
+				{
+					toolBtnSerialPortStatus_ButtonClick(sender, e);
+				}
+				netConnectForm.ConnectNet();
+				CurrentDev = NetConnectForm.currentDev;
+				SetConfigButtons(true);
+			}
+		}
+
+		/// <summary>
+		/// 检查是否已选择设备
+		/// </summary>
+		private bool CheckDevNotNull()
+		{
+			if (CurrentDev == null)
+			{
+				logger.Trace(LanguageManager.Instance.getLocaltionStr("Select_Dev_INFO"), TraceType.Warning);
+				return false;
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// 设备无回复：提示并释放查询/设置标志
+		/// </summary>
+		private void TimeoutHint()
+		{
+			tmrSendTimer.Stop();
+			OrderCmd.lisSendOrders.Clear();
+			queryFlag = false;
+			setFlag = false;
+			logger.Trace(LanguageManager.Instance.getLocaltionStr("Timeout_INFO"), TraceType.Error);
+		}
+		#endregion
+
+		#region 读取参数、重启、恢复出厂
+		private void tsbtnReadParam_Click(object sender, EventArgs e)
+		{
+			if (queryFlag || setFlag || isSearch)
+			{
+				return;
+			}
+			if (ConnectConfig.Instance.Type == ConnectType.Serial)
+			{
+				queryFlag = true;
+				publicFun.lisqueryParams.Clear();
+				OrderCmd.lisSendOrders.Clear();
+				foreach (Cmd cmd in ReadCmds)
+				{
+					oc.AddQuery(cmd);
+				}
+				tmrSendTimer_Tick(null, null);
+			}
+			else if (CheckDevNotNull())
+			{
+				queryFlag = true;
+				publicFun.lisqueryParams.Clear();
+				NetQuery();
+			}
+		}
+
+		private void btnRestart_Click(object sender, EventArgs e)
+		{
+			SendAction(Cmd.E, "ConfirmReStart");
+		}
+
+		private void btnRestore_Click(object sender, EventArgs e)
+		{
+			SendAction(Cmd.CLEAR, "RestoreFactoryHint");
+		}
+
+		/// <summary>
+		/// 确认后发送执行指令(重启、恢复出厂)
+		/// </summary>
+		private async void SendAction(Cmd cmd, string confirmKey)
+		{
+			if (queryFlag || setFlag || isSearch || MessageBox.Show(this, LanguageManager.Instance.getLocaltionStr(confirmKey), Text, MessageBoxButtons.YesNo) != DialogResult.Yes)
+			{
+				return;
+			}
+			SetErrParamNum = 0;
+			if (ConnectConfig.Instance.Type == ConnectType.Serial)
+			{
+				setFlag = true;
+				OrderCmd.lisSendOrders.Clear();
+				oc.AddSaveS(cmd);
+				tmrSendTimer_Tick(null, null);
+			}
+			else if (CheckDevNotNull())
+			{
+				udpSocketDeviceManager.InitConnector(IPAddress.Parse(CurrentDev.LocalIP), LocalPort, IPAddress.Parse(CurrentDev.IP), CurrentDev.DevPort);
+				NetRcv rcv = oc.ParseSetRcvData(await udpSocketDeviceManager.SendWaitRecv(oc.NetSetBtn(cmd), TimeSpan.FromSeconds(6), 3));
+				if (rcv.orderStatus == orderStatus.TimeOutFailure)
+				{
+					TimeoutHint();
+					return;
+				}
+				ShowSetResult(rcv.orderStatus == orderStatus.Success ? 0 : 1);
+			}
+		}
+
+		/// <summary>
+		/// 日志提示设置结果
+		/// </summary>
+		private void ShowSetResult(int errNum)
+		{
+			if (errNum == 0)
+			{
+				logger.Trace(LanguageManager.Instance.getLocaltionStr("SetSuc"));
+			}
+			else
+			{
+				logger.Trace(LanguageManager.Instance.getLocaltionStr("SetFail") + " " + errNum, TraceType.Error);
+			}
+		}
+		#endregion
+
+		#region 串口指令队列
+		/// <summary>
+		/// 发送队列中的下一条指令；由定时器触发(sender不为null)时表示当前指令超时
+		/// </summary>
+		private void tmrSendTimer_Tick(object sender, EventArgs e)
+		{
+			tmrSendTimer.Stop();
+			if (sender != null)
+			{
+				TimeoutHint();
+				return;
+			}
+			if (OrderCmd.lisSendOrders.Count == 0)
+			{
+				return;
+			}
+			try
+			{
+				CommandSender.Instance.Send(OrderCmd.lisSendOrders[0].data);
+				tmrSendTimer.Start();
+			}
+			catch (Exception ex)
+			{
+				logger.Error(ex);
+				TimeoutHint();
+			}
+		}
+
+		/// <summary>
+		/// 串口收到一条完整回复：处理队列中等待回复的指令
+		/// </summary>
+		private void SerialReceived(string text)
+		{
+			logger.Trace(text, TraceType.RX);
+			if (!tmrSendTimer.Enabled || OrderCmd.lisSendOrders.Count == 0)
+			{
+				return;
+			}
+			tmrSendTimer.Stop();
+			SendOrder order = OrderCmd.lisSendOrders[0];
+			OrderCmd.lisSendOrders.RemoveAt(0);
+			byte[] buffer = Encoding.UTF8.GetBytes(text);
+			if (order.type == orderType.QueryOrder)
+			{
+				NetRcv rcv = oc.ParseQueryRcvData(buffer, order.cmd);
+				if (rcv.orderStatus != orderStatus.OK)
+				{
+					OrderCmd.lisSendOrders.Clear();
+					queryFlag = false;
+					return;
+				}
+				ShowQueryParam(order, rcv.paramData);
+			}
+			else if (oc.ParseSetRcvData(buffer).orderStatus != orderStatus.Success)
+			{
+				SetErrParamNum++;
+			}
+			if (OrderCmd.lisSendOrders.Count > 0)
+			{
+				tmrSendTimer_Tick(null, null);
+				return;
+			}
+			if (setFlag)
+			{
+				setFlag = false;
+				ShowSetResult(SetErrParamNum);
+			}
+			queryFlag = false;
+		}
+
+		/// <summary>
+		/// 串口查询回复填入界面(与NetQuery相同的控件)和lisqueryParams
+		/// </summary>
+		private void ShowQueryParam(SendOrder order, string data)
+		{
+			string[] f = data.Split(',');
+			switch (order.cmd)
+			{
+				case Cmd.PT: txtProductVer.Text = data; txtProductType.Text = "CANopen"; break;
+				case Cmd.FV: txtFwVer.Text = data; break;
+				case Cmd.MAC: txtMacAddr.Text = data; break;
+				case Cmd.SN: txtSN.Text = data; break;
+				case Cmd.GETCANM: (data.Contains("Master") ? rbCANopenMaster : rbCANopenSlave).Checked = true; break;
+				case Cmd.GETBR:
+					Match m = Regex.Match(f[0], @"\((.*?)\)");
+					(f[0].Contains("custom") ? rbCANBaudcustomize : rbCANBaud).Checked = true;
+					if (f[0].Contains("custom"))
+					{
+						txtCANBaudcustomize.Text = m.Groups[1].Value;
+					}
+					else
+					{
+						cmbCANBaud.SelectedIndex = cmbCANBaud.FindString(f[0]);
+					}
+					break;
+				case Cmd.GETCANSET: txtBS1.Text = f[0]; txtBS2.Text = f[1]; txtBRP.Text = f[2]; txtSJW.Text = f[3]; break;
+				case Cmd.GETI:
+					cmbBaudRate.SelectedIndex = cmbBaudRate.FindString(f[0]);
+					cmbData.SelectedIndex = cmbData.FindString(f[1]);
+					cmbStop.SelectedIndex = cmbStop.FindString(f[2]);
+					cmbCheck.SelectedIndex = cmbCheck.FindString(f[3].Trim());
+					break;
+				case Cmd.GETE:
+					cmbIPAddrType.SelectedIndex = f[0] == "DHCP" ? 0 : 1;
+					txtStaticIP.Text = f[1]; txtSubnetMask.Text = f[2]; txtGateWayAddr.Text = f[3];
+					DevIp = txtStaticIP.Text;
+					break;
+				case Cmd.DNS: txtDNS.Text = data; break;
+				case Cmd.GETG:
+					txtServerIp.Text = f[1];
+					(f[0] == "TCPS" || f[0] == "UDPS" ? txtSockALocalPort : txtRemotPort).Text = f[2];
+					break;
+				case Cmd.BS: txtRemotPort.Text = f[0]; txtSockALocalPort.Text = f[1]; break;
+				case Cmd.MDEV: cmbMDBSMOD.SelectedIndex = data == "TCPM" ? 1 : data == "RTUM" ? 0 : cmbMDBSMOD.SelectedIndex; break;
+				case Cmd.NODE: txtNODEID.Text = data; break;
+				default:
+					if (order.param == null)
+					{
+						//列表数量：按每页10条加入分页查询
+						int count = int.Parse(data);
+						PDOTableOf(order.cmd).Rows.Clear();
+						for (int page = (count + 9) / 10; page > 0; page--)
+						{
+							OrderCmd.lisSendOrders.Insert(0, new SendOrder { cmd = order.cmd, type = orderType.QueryOrder, param = page + ",10", data = oc.NetSet(order.cmd, page + ",10") });
+						}
+					}
+					else
+					{
+						AddPDORows(order.cmd, data);
+					}
+					break;
+			}
+			publicFun.lisqueryParams.Add(new QueryParam { cmd = QuerySetCmds.TryGetValue(order.cmd, out Cmd setCmd) ? setCmd : order.cmd, param = data });
+		}
+		#endregion
     }
 }

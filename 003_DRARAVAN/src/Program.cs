@@ -4,7 +4,6 @@ using System.Runtime.ExceptionServices;
 using Prism.Events;
 using ContentCore.Communication;
 using DRARAVAN.Utils;
-using ContentCore.ViewModels;
 
 namespace DRARAVAN
 {

@@ -61,7 +61,7 @@ namespace ContentCore.Communication
         /// </summary>
         public static DiscoveredDevice currentDev = null;
 
-        private string KeyWords = "www.usr.cn";
+        public static string KeyWords = "www.usr.cn";
 
         //获取模块参数Buff
         private byte[] ReadParamBuf = new byte[67];
@@ -187,6 +187,30 @@ namespace ContentCore.Communication
 
         private async void dgv_devices_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
         {
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
+            DataGridViewRow row = dgv_devices.Rows[e.RowIndex];
+            try
+            {
+                if (dgv_devices.Columns[e.ColumnIndex] == colNetCard)
+                {
+                    openDefaultBrowser(row.Cells["deviceIP"].Value.ToString());
+                    return;
+                }
+                // 读取该模块的地址参数(0x04)，回复经ReceiveData填入界面
+                string mac = row.Cells["MacAddr"].Value.ToString();
+                DiscoveredDevice dev = lisDevices.Find(t => t.MAC == mac);
+                udpSocketDeviceManager.InitConnector(IPAddress.Parse(dev.LocalIP), IPAndPortHelper.GetFirstAvailablePort(10000), IPAddress.Parse(dev.IP), dev.DevPort);
+                byte[] recieveData_NetParam = await udpSocketDeviceManager.SendWaitRecv(
+                    udpSocketDeviceManager.SendFormat(mac, (Byte)0x04, username, pwd), TimeSpan.FromSeconds(2), 3);
+                ReceiveData(publicFun.ByteToHexStr(recieveData_NetParam).Replace(" ", ""), recieveData_NetParam);
+            }
+            catch (Exception exc)
+            {
+                logger.Trace(string.Format(LanguageManager.Instance.getLocaltionStr("lang_msg_SelectDevErr"), exc.Message), TraceType.Error);
+            }
         }
 
         /// <summary>

@@ -11,8 +11,10 @@ namespace ContentCore.Communication
     {
         protected override void Dispose(bool disposing)
         {
-            FieldInfo fieldInfo = typeof(SerialPort).GetField("internalSerialStream", BindingFlags.NonPublic | BindingFlags.Instance);
-            Stream disposeStream = (Stream)fieldInfo.GetValue(this);
+            // Mono的SerialPort字段名为stream
+            FieldInfo fieldInfo = typeof(SerialPort).GetField("internalSerialStream", BindingFlags.NonPublic | BindingFlags.Instance)
+                ?? typeof(SerialPort).GetField("stream", BindingFlags.NonPublic | BindingFlags.Instance);
+            Stream disposeStream = (Stream)fieldInfo?.GetValue(this);
             if (disposeStream != null)
             {
                 try

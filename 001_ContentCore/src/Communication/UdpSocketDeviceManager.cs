@@ -31,7 +31,7 @@ namespace ContentCore.Communication
             {
                 foreach (var item in LisConnectors)
                 {
-                    item?.Dispose();
+                    ((IDisposable)item)?.Dispose();
                 }
             }
             LisConnectors.Clear();
@@ -45,10 +45,11 @@ namespace ContentCore.Communication
                 var unicastAddresses = interfaceItem.GetIPProperties().UnicastAddresses;
                 foreach (var unicastItem in unicastAddresses)
                 {
-                    if (unicastItem.Address.AddressFamily == AddressFamily.InterNetwork && unicastItem.DuplicateAddressDetectionState == DuplicateAddressDetectionState.Preferred)
+                    if (unicastItem.Address.AddressFamily == AddressFamily.InterNetwork && IsPreferred(unicastItem))
                     {
                         //初始化Connector
                         Connector connector = new Connector(logger, unicastItem.Address, localPort, remoteIp, remotePort);
+                        connector.OnReceived += (sender, e) => logger.Trace(publicFun.ConvertHexToString(publicFun.ByteToHexStr(e.Recv)), TraceType.RX);
                         LisConnectors.Add(connector);
                     }
                 }
@@ -189,7 +190,30 @@ namespace ContentCore.Communication
         }
         public void SendCmd(byte[] buf)
         {
+            foreach (var con in LisConnectors)
+            {
+                try
+                {
+                    con.sendcmd(buf);
+                }
+                catch { }
+            }
+            logger.Trace(publicFun.ConvertHexToString(publicFun.ByteToHexStr(buf)) + "\r", TraceType.TX);
+        }
 
+        /// <summary>
+        /// Mono未实现DuplicateAddressDetectionState，此时视为可用地址
+        /// </summary>
+        private static bool IsPreferred(UnicastIPAddressInformation unicastItem)
+        {
+            try
+            {
+                return unicastItem.DuplicateAddressDetectionState == DuplicateAddressDetectionState.Preferred;
+            }
+            catch (NotImplementedException)
+            {
+                return true;
+            }
         }
     }
 }

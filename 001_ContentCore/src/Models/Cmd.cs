@@ -291,5 +291,51 @@ namespace ContentCore.Models
 
         [Description("获取PDO(TPDO)解析列表")]
         RDTPDOPT,
+        [Description("产品型号")]
+        PT,
+        [Description("固件版本")]
+        FV,
+        [Description("获取CANopen主从模式")]
+        GETCANM,
+        [Description("设置CANopen主从模式")]
+        CANType,
+        [Description("获取CAN波特率")]
+        GETBR,
+        [Description("设置CAN波特率")]
+        CANBaud,
+        [Description("获取CAN自定义波特率时序")]
+        GETCANSET,
+        [Description("设置CAN自定义波特率时序")]
+        CANBaudUserDefinedTIMR,
+        [Description("获取串口参数")]
+        GETI,
+        [Description("设置串口参数")]
+        Baud,
+        [Description("获取以太网参数")]
+        GETE,
+        [Description("设置以太网参数")]
+        WANNEG,
+        [Description("获取Socket协议")]
+        GETG,
+        [Description("设置Socket协议")]
+        WKMOD,
+        [Description("获取桥接端口")]
+        BS,
+        [Description("设置桥接端口")]
+        SOCKALPT,
+        [Description("获取Modbus主站模式")]
+        MDEV,
+        [Description("获取CANopen节点ID")]
+        NODE,
+        [Description("保存参数")]
+        SAVE,
+        [Description("获取CANOPEN发送PDO(TPDO)列表")]
+        GETTPDO,
+        [Description("获取PDO(TPDO)解析列表")]
+        GETTPDOPT,
+        [Description("获取CANOPEN接收PDO(RPDO)列表")]
+        GETRPDO,
+        [Description("获取PDO(RPDO)解析列表")]
+        GETRPDOPT,
     }
 }

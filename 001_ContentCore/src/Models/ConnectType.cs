@@ -19,6 +19,18 @@ namespace ContentCore.Models
         /// <summary>
         /// 套接字
         /// </summary>
-        Socket = 2
+        Socket = 2,
+        /// <summary>
+        /// 网络(同Socket)
+        /// </summary>
+        Net = Socket,
+        /// <summary>
+        /// 串口(同UART)
+        /// </summary>
+        Serial = UART,
+        /// <summary>
+        /// 未连接(同OTHER)
+        /// </summary>
+        Unknown = OTHER
     }
 }

@@ -28,5 +28,21 @@ namespace ContentCore.Models
         osRequestTimeout,//请求超时
         osERR2 = 5,
         osOther,
+        /// <summary>
+        /// 查询成功(同osSuccess)
+        /// </summary>
+        OK = osSuccess,
+        /// <summary>
+        /// 设置成功(同osSuccess)
+        /// </summary>
+        Success = osSuccess,
+        /// <summary>
+        /// 查询超时(同osRequestTimeout)
+        /// </summary>
+        TimeOut = osRequestTimeout,
+        /// <summary>
+        /// 设置超时(同osRequestTimeout)
+        /// </summary>
+        TimeOutFailure = osRequestTimeout,
     }
 }

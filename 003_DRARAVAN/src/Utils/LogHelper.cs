@@ -13,7 +13,7 @@ namespace DRARAVAN.Utils
         {
             this.eventAggregator = eventAggregator;
         }
-        public void Trace(string message, TraceType type = TraceType.Debug)
+        public void Trace(string message, TraceType type = TraceType.Info)
         {
             this.eventAggregator.GetEvent<TraceEvent>().Publish(new TraceEventArgs(message, type));
         }

@@ -1,0 +1,9 @@
+namespace ContentCore.Models
+{
+    /// <summary>
+    /// 参数协议对像
+    /// </summary>
+    public class NetSetProtocol
+    {
+    }
+}
