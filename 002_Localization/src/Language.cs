@@ -1,3 +1,4 @@
+using System;
 using System.Configuration;
 using System.Globalization;
 
@@ -22,11 +23,12 @@ namespace Localization
         }
 
         /// <summary>
-        /// 写入应用程序配置appSettings，下次启动时生效
+        /// 写入应用程序配置appSettings(GetAppConfig读取的配置文件)，下次启动时生效
         /// </summary>
         public static void SetAppConfig(string key, string value)
         {
-            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            ExeConfigurationFileMap map = new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+            Configuration config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
             if (config.AppSettings.Settings[key] == null)
             {
                 config.AppSettings.Settings.Add(key, value);

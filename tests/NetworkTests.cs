@@ -1,0 +1,152 @@
+// Jobs 8, 9, 12-14, 21 over the network, and the module address dialog (job 10), against the simulator on 127.0.0.1.
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ContentCore.Abstracts;
+using ContentCore.Communication;
+using ContentCore.Models;
+using DRARAVAN;
+using DRARAVAN.Utils;
+using Localization;
+using Prism.Events;
+using Xunit;
+using static Tests.Harness;
+
+namespace Tests
+{
+    [Collection("device")]
+    public class NetworkTests
+    {
+        [Fact]
+        public void SearchListsTheDeviceAndPickingItEnablesReading()
+        {
+            using (FrmMain form = PickedMain())
+            {
+                DataGridView devices = Find<DataGridView>(form, "dgv_devices");
+                Assert.Equal("127.0.0.1", devices.Rows[0].Cells["deviceIP"].Value);
+                Assert.Equal(ConnectType.Net, ConnectConfig.Instance.Type);
+                Assert.True(Item(form, "tsbtnReadParam").Enabled);
+            }
+        }
+
+        [Fact]
+        public void ReadFillsTheFieldsAndThePdoTables()
+        {
+            using (FrmMain form = PickedMain())
+            {
+                Assert.True(Reads(form));
+                Assert.Equal("D4AD20A1B2C3", Find<TextBox>(form, "txtMacAddr").Text);
+                Assert.Equal("CANopen-GW", Find<TextBox>(form, "txtProductVer").Text);
+                Assert.Equal("500K", Find<ComboBox>(form, "cmbCANBaud").Text);
+                Assert.Equal("255.255.255.0", Find<TextBox>(form, "txtSubnetMask").Text);
+                Assert.True(((System.Data.DataTable)Find<DataGridView>(form, "TPDODataGridView").DataSource).Rows.Count > 0);
+                Assert.Contains(ContentCore.Util.publicFun.lisqueryParams, q => q.cmd == Cmd.NODEID);
+            }
+        }
+
+        [Fact]
+        public void SetIsKeptByTheDeviceAndAnEmptyFieldDoesNotLeaveSetDead()
+        {
+            using (FrmMain form = PickedMain())
+            {
+                Assert.True(Reads(form));
+                Find<TextBox>(form, "txtSubnetMask").Text = "";
+                ((ToolStripButton)Item(form, "tsSetParam")).PerformClick();
+                Assert.True(WaitFor(() => Log(form).Contains(LanguageManager.Instance.getLocaltionStr("ControlNull"))));
+                Find<TextBox>(form, "txtSubnetMask").Text = "255.255.255.0";
+                Find<TextBox>(form, "txtNODEID").Text = "9";
+                Find<TextBox>(form, "txtDNS").Text = "192.168.0.9";
+                ((ToolStripButton)Item(form, "tsSetParam")).PerformClick();
+                Assert.True(WaitFor(() => Log(form).Contains(LanguageManager.Instance.getLocaltionStr("SetSuc")), 30000));
+                ClickCell(Find<DataGridView>(form, "dgv_devices"), 0, 0);
+                Assert.True(Reads(form));
+                Assert.Equal("9", Find<TextBox>(form, "txtNODEID").Text);
+                Assert.Equal("192.168.0.9", Find<TextBox>(form, "txtDNS").Text);
+
+                Answer(form, DialogResult.Yes);
+                Find<Button>(form, "btnRestore").PerformClick();
+                Assert.True(WaitFor(() => Log(form).Split('\n').Count(l => l.Contains(LanguageManager.Instance.getLocaltionStr("SetSuc"))) == 2));
+                Assert.True(Reads(form));
+                Assert.Equal("1", Find<TextBox>(form, "txtNODEID").Text);
+            }
+        }
+
+        [Fact]
+        public void ManualCommandReplyShowsAndBadHexIsRefused()
+        {
+            using (FrmMain form = PickedMain())
+            {
+                RichTextBox send = Find<RichTextBox>(form, "rtb_Send");
+                send.Text = "AT+NODE?";
+                Find<Button>(form, "btnSend").PerformClick();
+                Assert.True(WaitFor(() => Log(form).Contains("RX: +NODE:")));
+                Find<CheckBox>(form, "chbHex").Checked = true;
+                Assert.Equal("41 54 2B 4E 4F 44 45 3F", send.Text);
+                send.Text = "zz";
+                Find<Button>(form, "btnSend").PerformClick();
+                Assert.True(WaitFor(() => Log(form).Contains(LanguageManager.Instance.getLocaltionStr("InputHex"))));
+            }
+        }
+
+        [Fact]
+        public void ReadWithoutAnswerSaysTheDeviceDidNotAnswer()
+        {
+            using (FrmMain form = PickedMain())
+            {
+                DiscoveredDevice dev = (DiscoveredDevice)typeof(FrmMain).GetField("CurrentDev").GetValue(form);
+                dev.DevPort = 9;
+                ((ToolStripButton)Item(form, "tsbtnReadParam")).PerformClick();
+                Assert.True(WaitFor(() => Log(form).Contains(LanguageManager.Instance.getLocaltionStr("Timeout_INFO")), 30000));
+                Assert.False(FrmMain.queryFlag);
+            }
+        }
+
+        [Fact]
+        public void ModuleAddressDialogReadsAndWritesTheStaticAddress()
+        {
+            EventAggregator eventAggregator = new EventAggregator();
+            LogHelper logger = new LogHelper(eventAggregator);
+            using (NetConnectForm dialog = new NetConnectForm(logger, new BroadcastManager(), new UdpSocketDeviceManager(logger)))
+            {
+                dialog.Show();
+                Find<Button>(dialog, "btn_SearchDev").PerformClick();
+                DataGridView devices = Find<DataGridView>(dialog, "dgv_devices");
+                Assert.True(WaitFor(() => devices.Rows.Count > 0));
+                ClickCell(devices, 0, 0);
+                TextBox staticIp = Find<TextBox>(dialog, "txtStaticIP");
+                Assert.True(WaitFor(() => staticIp.Text == "192.168.0.7"));
+                Assert.Equal("255.255.255.0", Find<TextBox>(dialog, "txtMask").Text);
+                staticIp.Text = "192.168.0.8";
+                Find<Button>(dialog, "btnSet").PerformClick();
+                Pump(500);
+                staticIp.Text = "";
+                ClickCell(devices, 0, 0);
+                Assert.True(WaitFor(() => staticIp.Text == "192.168.0.8"));
+                staticIp.Text = "192.168.0.7";
+                Find<Button>(dialog, "btnSet").PerformClick();
+                Pump(500);
+            }
+        }
+
+        [Fact]
+        public void ModuleAddressDialogPickBecomesTheCurrentDevice()
+        {
+            using (FrmMain form = NewMain())
+            {
+                OnModal(form, dialog =>
+                {
+                    Find<Button>(dialog, "btn_SearchDev").PerformClick();
+                    DataGridView devices = Find<DataGridView>(dialog, "dgv_devices");
+                    WaitFor(() => devices.Rows.Count > 0);
+                    WaitFor(() => false, 5500);
+                    devices.CurrentCell = devices[0, 0];
+                    Find<Button>(dialog, "btn_SelectDev").PerformClick();
+                });
+                ((ToolStripMenuItem)Item(form, "toolStripMenuItem4")).PerformClick();
+                Assert.Equal(ConnectType.Socket, ConnectConfig.Instance.Type);
+                Assert.NotNull(typeof(FrmMain).GetField("CurrentDev").GetValue(form));
+                Assert.True(Reads(form));
+            }
+        }
+    }
+}

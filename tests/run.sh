@@ -1,0 +1,15 @@
+#!/usr/bin/env bash
+# Builds everything, starts the stand-ins (serial line, device simulator) and runs all tests under Xvfb.
+set -e
+cd "$(dirname "$0")/.."
+bash build.sh
+bash stubs/serial-line/serial-line.sh /tmp/ttyDRARAVAN /tmp/ttyDRARAVAN-dev &
+line=$!
+sleep 1
+mono stubs/DeviceSimulator/bin/Debug/net48/DeviceSimulator.exe --port 48899 --serial /tmp/ttyDRARAVAN-dev > /tmp/DeviceSimulator.log &
+sim=$!
+trap 'kill $sim $line 2>/dev/null' EXIT
+sleep 2
+cd tests/bin/Debug/net48
+LD_PRELOAD=$PWD/../../../../stubs/serial-line/libptyshim.so MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" \
+    mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe Tests.dll -parallel none -noshadow "$@"
