@@ -12,4 +12,4 @@ trap 'kill $sim $line 2>/dev/null' EXIT
 sleep 2
 cd tests/bin/Debug/net48
 LD_PRELOAD=$PWD/../../../../stubs/serial-line/libptyshim.so MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" \
-    mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe Tests.dll -parallel none -noshadow "$@"
+    mono --debug ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe Tests.dll -parallel none -noshadow "$@"

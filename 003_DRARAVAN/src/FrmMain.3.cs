@@ -120,12 +120,19 @@ namespace DRARAVAN
                 table.Columns.Add(name);
                 string[] items = name == "SynchronousMode" ? SyncModes : name == "Unit" ? Units : name == "ByteOrder" ? ByteOrders
                     : name == "RegisterType" ? (grid == TPDOPTDataGridView ? TRegisterTypes : RRegisterTypes) : null;
-                DataGridViewColumn column = items == null ? (DataGridViewColumn)new DataGridViewTextBoxColumn() : new DataGridViewComboBoxColumn { DataSource = items };
+                DataGridViewColumn column = new DataGridViewTextBoxColumn();
+                if (items != null)
+                {
+                    column = new DataGridViewComboBoxColumn();
+                    ((DataGridViewComboBoxColumn)column).Items.AddRange(items);
+                }
                 column.Name = name;
                 column.DataPropertyName = name;
                 grid.Columns.Add(column);
             }
             grid.Columns.Add(new DataGridViewButtonColumn { Name = "Delete", UseColumnTextForButtonValue = true });
+            //Mono只在有BindingContext时绑定，未显示的页中的表格也要有行
+            grid.BindingContext = BindingContext;
             grid.DataSource = table;
         }
 

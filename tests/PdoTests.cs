@@ -1,0 +1,151 @@
+// Jobs 17-20: PDO tables edited, written to the simulator, read back, exported and imported.
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DRARAVAN;
+using Localization;
+using Xunit;
+using static Tests.Harness;
+
+namespace Tests
+{
+    [Collection("device")]
+    public class PdoTests
+    {
+        static DataTable Table(FrmMain form, string grid) => (DataTable)Find<DataGridView>(form, grid).DataSource;
+
+        static int Rows(FrmMain form, string grid) => Table(form, grid).Select().Length;
+
+        static void ShowTab(FrmMain form, int report)
+        {
+            Find<TabControl>(form, "tabConn").SelectedIndex = 2;
+            Find<TabControl>(form, "tabReport").SelectedIndex = report;
+            Pump(200);
+        }
+
+        static void AddPdoWithVariables(FrmMain form, int report, int variables)
+        {
+            ShowTab(form, report);
+            Find<Button>(form, "btnAddReport").PerformClick();
+            for (int i = 0; i < variables; i++)
+            {
+                Find<Button>(form, "btnAddVar").PerformClick();
+            }
+        }
+
+        static void SetAndReadAgain(FrmMain form)
+        {
+            int done = Log(form).Split('\n').Count(l => l.Contains(LanguageManager.Instance.getLocaltionStr("SetSuc")));
+            ((ToolStripButton)Item(form, "tsSetParam")).PerformClick();
+            Assert.True(WaitFor(() => Log(form).Split('\n').Count(l => l.Contains(LanguageManager.Instance.getLocaltionStr("SetSuc"))) > done, 30000));
+            ClickCell(Find<DataGridView>(form, "dgv_devices"), 0, 0);
+            Assert.True(Reads(form));
+        }
+
+        [Fact]
+        public void AddedAndDeletedRowsAreWrittenToTheDeviceAndReadBack()
+        {
+            using (FrmMain form = PickedMain())
+            {
+                Assert.True(Reads(form));
+                ShowTab(form, 0);
+                Answer(form, DialogResult.Yes);
+                Find<Button>(form, "btnDeleteAll").PerformClick();
+                Assert.Equal(0, Rows(form, "TPDODataGridView") + Rows(form, "TPDOPTDataGridView"));
+                AddPdoWithVariables(form, 0, 2);
+                AddPdoWithVariables(form, 0, 1);
+                AddPdoWithVariables(form, 1, 1);
+                Table(form, "TPDOPTDataGridView").Select()[0]["RegisterAddr"] = "1F";
+                SetAndReadAgain(form);
+                Assert.Equal(2, Rows(form, "TPDODataGridView"));
+                Assert.Equal(3, Rows(form, "TPDOPTDataGridView"));
+                Assert.Equal(1, Rows(form, "RPDODataGridView"));
+                Assert.Equal(1, Rows(form, "RPDOPTDataGridView"));
+                Assert.Contains(Table(form, "TPDOPTDataGridView").Select(), r => (string)r["RegisterAddr"] == "1F");
+
+                ShowTab(form, 0);
+                DataGridView variables = Find<DataGridView>(form, "TPDOPTDataGridView");
+                Answer(form, DialogResult.Yes);
+                ClickCell(variables, variables.Columns["Delete"].Index, 0);
+                Assert.Equal(2, Rows(form, "TPDOPTDataGridView"));
+                SetAndReadAgain(form);
+                Assert.Equal(2, Rows(form, "TPDOPTDataGridView"));
+
+                Answer(form, DialogResult.Yes);
+                Find<Button>(form, "btnRestore").PerformClick();
+                Pump(1000);
+            }
+        }
+
+        [Fact]
+        public void ExportedTablesImportBackAndABadFileIsRefused()
+        {
+            using (FrmMain form = NewMain())
+            {
+                AddPdoWithVariables(form, 0, 2);
+                AddPdoWithVariables(form, 1, 1);
+                string path = Path.GetTempFileName();
+                form.ExportPDOTables(path);
+                foreach (int report in new[] { 0, 1 })
+                {
+                    ShowTab(form, report);
+                    Answer(form, DialogResult.Yes);
+                    Find<Button>(form, "btnDeleteAll").PerformClick();
+                }
+                Assert.Equal(0, Rows(form, "TPDOPTDataGridView") + Rows(form, "RPDOPTDataGridView"));
+                form.ImportPDOTables(path);
+                Assert.Equal(1, Rows(form, "TPDODataGridView"));
+                Assert.Equal(2, Rows(form, "TPDOPTDataGridView"));
+                Assert.Equal(1, Rows(form, "RPDOPTDataGridView"));
+
+                File.WriteAllText(path, "not a table file");
+                form.ImportPDOTables(path);
+                Assert.True(WaitFor(() => Log(form).Contains(LanguageManager.Instance.getLocaltionStr("MSG_CHECKED_FAILED"))));
+                Assert.Equal(2, Rows(form, "TPDOPTDataGridView"));
+            }
+        }
+
+        static object Parse(DataGridView grid, int column, string typed)
+        {
+            DataGridViewCellParsingEventArgs e = new DataGridViewCellParsingEventArgs(0, column, typed, typeof(string), new DataGridViewCellStyle());
+            typeof(DataGridView).GetMethod("OnCellParsing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { e });
+            return e.Value;
+        }
+
+        [Fact]
+        public void HexCellsTakeOnlyZeroToFFFFAndBadValuesAreLogged()
+        {
+            using (FrmMain form = NewMain())
+            {
+                AddPdoWithVariables(form, 0, 1);
+                AddPdoWithVariables(form, 1, 1);
+                DataGridView tpdopt = Find<DataGridView>(form, "TPDOPTDataGridView");
+                Assert.Equal("1F", Parse(tpdopt, 6, "0x1f"));
+                Assert.Equal("0", Parse(tpdopt, 6, "0xZZ"));
+                DataGridView rpdopt = Find<DataGridView>(form, "RPDOPTDataGridView");
+                Assert.Equal("FFFF", Parse(rpdopt, 6, "0xFFFF"));
+                Assert.Equal("0", Parse(rpdopt, 6, "0x10000"));
+                DataGridView tpdo = Find<DataGridView>(form, "TPDODataGridView");
+                Assert.Equal("181", Parse(tpdo, 2, "0xZZ"));
+                typeof(DataGridView).GetMethod("OnDataError", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(tpdopt, new object[] { false, new DataGridViewDataErrorEventArgs(new FormatException("bad unit"), 3, 0, DataGridViewDataErrorContexts.Commit) });
+                Assert.True(WaitFor(() => Log(form).Contains("bad unit")));
+            }
+        }
+
+        [Fact]
+        public void AddingAVariableWithoutAPdoSaysToPickOneFirst()
+        {
+            using (FrmMain form = NewMain())
+            {
+                ShowTab(form, 1);
+                Find<Button>(form, "btnAddVar").PerformClick();
+                Assert.True(WaitFor(() => Log(form).Contains(LanguageManager.Instance.getLocaltionStr("Selectfirst"))));
+                Assert.Equal(0, Rows(form, "RPDOPTDataGridView"));
+            }
+        }
+    }
+}
