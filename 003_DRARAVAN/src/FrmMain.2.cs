@@ -676,6 +676,7 @@ namespace DRARAVAN
             {
                 resources.ApplyResources(column, column.Name);
             }
+            dgv_devices.Refresh();
             SetPDOHeaders();
             toolBtnSerialPortStatus.Text = LanguageManager.Instance.getLocaltionStr(CommandSender.Instance.IsOpen ? "SerialPortClose" : "SerialPortOpen");
             try
@@ -693,8 +694,13 @@ namespace DRARAVAN
         {
             foreach (Control control in controls)
             {
-                if (control is ComboBox)
+                if (control is ComboBox combo)
                 {
+                    //只换选项文字，保留所选项
+                    for (int i = 0; i < combo.Items.Count; i++)
+                    {
+                        combo.Items[i] = resources.GetString(combo.Name + ".Items" + (i == 0 ? "" : i.ToString())) ?? combo.Items[i];
+                    }
                     continue;
                 }
                 resources.ApplyResources(control, control.Name);
