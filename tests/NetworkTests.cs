@@ -125,6 +125,14 @@ namespace Tests
                 staticIp.Text = "192.168.0.7";
                 Find<Button>(dialog, "btnSet").PerformClick();
                 Pump(500);
+                // a wrong password is refused by the module: the address stays
+                NetConnectForm.pwd = "wrong";
+                staticIp.Text = "192.168.0.9";
+                Find<Button>(dialog, "btnSet").PerformClick();
+                Assert.True(WaitFor(() => Find<Button>(dialog, "btnSet").Enabled));
+                NetConnectForm.pwd = "admin";
+                ClickCell(devices, 0, 0);
+                Assert.True(WaitFor(() => staticIp.Text == "192.168.0.7"));
             }
         }
 

@@ -50,9 +50,18 @@ namespace Tests
                 Assert.True(WaitFor(() => Log(form).Contains(LanguageManager.Instance.getLocaltionStr("SetSuc")), 20000));
                 Assert.True(Reads(form));
                 Assert.Equal("7", Find<TextBox>(form, "txtNODEID").Text);
+                // a refused setting is counted and reported
+                Find<TextBox>(form, "txtNODEID").Text = "200";
+                ((ToolStripButton)Item(form, "tsSetParam")).PerformClick();
+                Assert.True(WaitFor(() => Log(form).Contains(LanguageManager.Instance.getLocaltionStr("SetFail") + " 1"), 20000));
+                Assert.False(FrmMain.setFlag);
                 Find<TextBox>(form, "txtNODEID").Text = "1";
                 ((ToolStripButton)Item(form, "tsSetParam")).PerformClick();
                 Assert.True(WaitFor(() => !FrmMain.setFlag, 20000));
+
+                Find<RichTextBox>(form, "rtb_Send").Text = "AT+MAC?";
+                Find<Button>(form, "btnSend").PerformClick();
+                Assert.True(WaitFor(() => Log(form).Contains("RX: +MAC:D4AD20A1B2C3")));
 
                 ((ToolStripButton)Item(form, "tsbtnExitConfigState")).PerformClick();
                 Pump(500);

@@ -764,7 +764,6 @@ namespace DRARAVAN
                 logger.Trace(LanguageManager.Instance.getLocaltionStr("InputHex"), TraceType.Warning);
                 return;
             }
-            SendManua = true;
             if (ConnectConfig.Instance.Type == ConnectType.Serial && CommandSender.Instance.IsOpen)
             {
                 CommandSender.Instance.Send(data);
