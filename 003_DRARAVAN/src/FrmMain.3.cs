@@ -134,6 +134,8 @@ namespace DRARAVAN
             //Mono只在有BindingContext时绑定，未显示的页中的表格也要有行
             grid.BindingContext = BindingContext;
             grid.DataSource = table;
+            grid.CellValidating += PDOGrid_CellValidating;
+            grid.CellEndEdit += PDOGrid_CellEndEdit;
         }
 
         /// <summary>
@@ -269,6 +271,38 @@ namespace DRARAVAN
                     ? result.ToString("X") : grid[e.ColumnIndex, e.RowIndex].Value;
                 e.ParsingApplied = true;
             }
+        }
+
+        private Dictionary<DataGridView, DataGridViewCellParsingEventHandler> CellParsingHandlers => new Dictionary<DataGridView, DataGridViewCellParsingEventHandler>
+        {
+            { TPDODataGridView, TPDODataGridView_CellParsing }, { TPDOPTDataGridView, TPDOPTDataGridView_CellParsing },
+            { RPDODataGridView, RPDODataGridView_CellParsing }, { RPDOPTDataGridView, RPDOPTDataGridView_CellParsing }
+        };
+
+        /// <summary>
+        /// Mono的DataGridView不触发CellParsing：结束编辑时(CellValidating，单元格仍是原值)把输入交给同一CellParsing处理，
+        /// 结果在CellEndEdit写回单元格(.NET中CellParsing照常触发，结果相同)
+        /// </summary>
+        private DataGridViewCellParsingEventArgs editedCell;
+
+        private void PDOGrid_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            DataGridView grid = (DataGridView)sender;
+            editedCell = null;
+            if (grid.IsCurrentCellInEditMode)
+            {
+                editedCell = new DataGridViewCellParsingEventArgs(e.RowIndex, e.ColumnIndex, grid.CurrentCell.EditedFormattedValue, typeof(string), grid.CurrentCell.InheritedStyle);
+                CellParsingHandlers[grid](grid, editedCell);
+            }
+        }
+
+        private void PDOGrid_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            if (editedCell != null && editedCell.ParsingApplied && editedCell.RowIndex == e.RowIndex && editedCell.ColumnIndex == e.ColumnIndex)
+            {
+                ((DataGridView)sender)[e.ColumnIndex, e.RowIndex].Value = editedCell.Value;
+            }
+            editedCell = null;
         }
 
         private void ShowHexPrefix(DataGridView grid, DataGridViewEditingControlShowingEventArgs e, int column)
@@ -418,8 +452,13 @@ namespace DRARAVAN
             {
                 return;
             }
-            DataTable varTable = send ? TPDOPTTable : RPDOPTTable;
-            foreach (DataRow pdo in (send ? TPDOTable : RPDOTable).Select())
+            DeleteAllPDO(send ? TPDOTable : RPDOTable, send ? TPDOPTTable : RPDOPTTable);
+            ShowPDOVariables();
+        }
+
+        private void DeleteAllPDO(DataTable pdoTable, DataTable varTable)
+        {
+            foreach (DataRow pdo in pdoTable.Select())
             {
                 DeletePDO(pdo, varTable);
             }
@@ -427,7 +466,6 @@ namespace DRARAVAN
             {
                 variable.Delete();
             }
-            ShowPDOVariables();
         }
 
         //从设备查询PDO表
@@ -594,12 +632,10 @@ namespace DRARAVAN
                 logger.Trace(LanguageManager.Instance.getLocaltionStr("MSG_CHECKED_FAILED") + " " + path + " " + ex.Message, TraceType.Warning);
                 return;
             }
+            DeleteAllPDO(TPDOTable, TPDOPTTable);
+            DeleteAllPDO(RPDOTable, RPDOPTTable);
             foreach (DataTable table in PDOTables)
             {
-                foreach (DataRow row in table.Select())
-                {
-                    row.Delete();
-                }
                 foreach (DataRow row in tables[table.TableName].Rows)
                 {
                     table.Rows.Add(table.Columns.Cast<DataColumn>().Select(c => row[c.ColumnName]).ToArray());

@@ -904,7 +904,7 @@ namespace DRARAVAN
 		/// </summary>
 		private void CloseNet()
 		{
-			if (netConnectForm != null)
+			if (netConnectForm != null && ConnectConfig.Instance.Type == ConnectType.Net)
 			{
 				netConnectForm.CloseNet();
 			}

@@ -2,7 +2,7 @@
  * Stand-in for the CAN/CANopen gateway device (设备模拟器), written from the program's own callers
  * (FrmMain, OrderCmd, NetConnectForm, UdpSocketDeviceManager), not from any maker's documents.
  * It holds the parameters and the four PDO tables in memory (current, saved, factory) and answers
- * on UDP 127.0.0.1:port (only senders in 127.0.0.0/8): the search keyword, the AT text protocol
+ * on UDP 127.0.0.1:port (only senders in 127.0.0.0/8): the program's search keyword, the AT text protocol
  * and the binary module-address frames (0x04 read, 0x05 write). With --serial PATH it also speaks
  * the AT protocol on a pty (data mode until AT+ENTM, back with AT+Z). One stdout line per request.
  * Usage: mono DeviceSimulator.exe [--port N] [--serial PATH]
@@ -16,6 +16,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using ContentCore.Communication;
 
 namespace DeviceSimulator
 {
@@ -64,7 +65,7 @@ namespace DeviceSimulator
 
         static int port = 48899;
         static State current, saved;
-        static byte[] block;                        // 67 字节模块地址块（0x04 读 / 0x05 写）
+        static byte[] block;                        // 67 字节模块地址块（0x04 读 / 0x05 写），其中的地址只存在 GETE 参数里
         static readonly object gate = new object();
 
         static void Main(string[] args)
@@ -98,11 +99,11 @@ namespace DeviceSimulator
                 else
                 {
                     string text = Encoding.UTF8.GetString(req);
-                    string reply;
+                    string reply = null;
                     if (text.StartsWith("AT")) reply = Handle(text);
-                    else lock (gate) reply = string.Format("127.0.0.1,{0},CAN-GW,{1},{2}", current.P["MAC"], current.P["FV"], port);   // 搜索应答
-                    Log(where, text, reply);
-                    ans = Encoding.UTF8.GetBytes(reply);
+                    else if (text == NetConnectForm.KeyWords) lock (gate) reply = string.Format("127.0.0.1,{0},CAN-GW,{1},{2}", current.P["MAC"], current.P["FV"], port);   // 搜索应答
+                    Log(where, text, reply ?? "(not the search keyword, no answer)");
+                    ans = reply == null ? null : Encoding.UTF8.GetBytes(reply);
                 }
                 if (ans != null) udp.Send(ans, ans.Length, from);
             }
@@ -116,11 +117,43 @@ namespace DeviceSimulator
             current = Factory();
             saved = Factory();
             block = new byte[67];
-            block[3] = 0x80;                                            // 静态 IP
-            new byte[] { 7, 0, 168, 192 }.CopyTo(block, 9);             // 192.168.0.7（倒序）
-            new byte[] { 1, 0, 168, 192 }.CopyTo(block, 13);            // 网关 192.168.0.1
-            new byte[] { 0, 255, 255, 255 }.CopyTo(block, 17);          // 掩码 255.255.255.0
             Bytes(current.P["MAC"]).CopyTo(block, 53);
+        }
+
+        /// <summary>
+        /// 0x04 读到的地址块：字节 3 的最高位 = 静态 IP，9/13/17 起是 IP、网关、掩码（倒序），都取自 GETE
+        /// </summary>
+        static byte[] ReadBlock()
+        {
+            string[] address = current.P["GETE"].Split(',');        // 方式,IP,掩码,网关
+            byte[] result = (byte[])block.Clone();
+            result[3] = address[0] == "STATIC" ? (byte)0x80 : (byte)0;
+            IpBytes(address[1]).CopyTo(result, 9);
+            IpBytes(address[3]).CopyTo(result, 13);
+            IpBytes(address[2]).CopyTo(result, 17);
+            return result;
+        }
+
+        /// <summary>
+        /// 0x05 写入的地址块：地址写进 GETE（模块直接保存，当前和保存的参数都改）
+        /// </summary>
+        static void WriteBlock(byte[] written)
+        {
+            block = written;
+            string address = string.Join(",", (block[3] & 0x80) != 0 ? "STATIC" : "DHCP", IpText(block, 9), IpText(block, 17), IpText(block, 13));
+            current.P["GETE"] = address;
+            saved.P["GETE"] = address;
+        }
+
+        static byte[] IpBytes(string text)
+        {
+            IPAddress ip;
+            return (IPAddress.TryParse(text, out ip) ? ip : IPAddress.Any).GetAddressBytes().Reverse().ToArray();
+        }
+
+        static string IpText(byte[] data, int offset)
+        {
+            return new IPAddress(data.Skip(offset).Take(4).Reverse().ToArray()).ToString();
         }
 
         static State Factory()
@@ -249,12 +282,12 @@ namespace DeviceSimulator
             if (cmd == 0x04 && f.Length == 22)
             {
                 var r = new byte[130];
-                block.CopyTo(r, 0);
+                ReadBlock().CopyTo(r, 0);
                 return r;
             }
             if (cmd == 0x05 && f.Length == 22 + 67)
             {
-                Array.Copy(f, 21, block, 0, 67);    // 只是保存的设置，不会向其中的 IP 发送任何东西
+                WriteBlock(f.Skip(21).Take(67).ToArray());    // 只是保存的设置，不会向其中的 IP 发送任何东西
                 return new byte[] { 0xFF, 1, 5, 0x4B };
             }
             return new byte[] { 0xFF, 1, cmd, 0x45 };
