@@ -99,6 +99,19 @@ namespace Tests
             return WaitFor(() => Find<TextBox>(form, "txtNODEID").Text != "" && !FrmMain.queryFlag, 30000);
         }
 
+        /// <summary>Puts the simulator back to its factory values (AT+CLEAR), whatever a failed test left behind.</summary>
+        public static void ResetDevice()
+        {
+            using (System.Net.Sockets.UdpClient udp = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0)))
+            {
+                udp.Client.ReceiveTimeout = 3000;
+                byte[] clear = System.Text.Encoding.ASCII.GetBytes("AT+CLEAR\r\n");
+                udp.Send(clear, clear.Length, new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, NetConnectForm.BroadcastPort));
+                System.Net.IPEndPoint from = null;
+                udp.Receive(ref from);
+            }
+        }
+
         /// <summary>Acts on the next modal window (message box or dialog) once it shows.</summary>
         public static void OnModal(Form owner, Action<Form> act)
         {

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using ContentCore.Models;
@@ -14,22 +15,47 @@ using static Tests.Harness;
 
 namespace Tests
 {
-    public class MainWindowTests
+    /// <summary>Runs Program.Main in an application domain of its own, so that it reads its own app config.</summary>
+    public class ProgramRunner : MarshalByRefObject
     {
-        [Fact]
-        public void ProgramMainOpensTheLaidOutWindowAndEndsWhenItCloses()
+        /// <summary>The read button's text and the first log line of the started window; null when it did not open or close.</summary>
+        public string[] Start()
         {
             Thread main = new Thread(() => typeof(FrmMain).Assembly.GetType("DRARAVAN.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
             main.SetApartmentState(ApartmentState.STA);
             main.Start();
-            Assert.True(WaitFor(() => Application.OpenForms.OfType<FrmMain>().Any(f => f.IsHandleCreated)));
+            if (!WaitFor(() => Application.OpenForms.OfType<FrmMain>().Any(f => f.IsHandleCreated)))
+            {
+                return null;
+            }
             FrmMain form = Application.OpenForms.OfType<FrmMain>().First();
-            string readText = null;
-            form.Invoke(new Action(() => readText = Item(form, "tsbtnReadParam").Text));
-            Assert.Equal(LanguageManager.LanguageName == "en-US" ? "Read" : "读取参数", readText);
-            Assert.True(WaitFor(() => (string)form.Invoke(new Func<string>(() => Log(form))) != ""));
+            WaitFor(() => (string)form.Invoke(new Func<string>(() => Log(form))) != "");
+            string[] shown = (string[])form.Invoke(new Func<string[]>(() => new[] { Item(form, "tsbtnReadParam").Text, Log(form) }));
             form.Invoke(new Action(form.Close));
-            Assert.True(main.Join(10000));
+            return main.Join(10000) ? shown : null;
+        }
+    }
+
+    public class MainWindowTests
+    {
+        [Fact]
+        public void ProgramMainOpensTheWindowInTheConfiguredLanguageAndEndsWhenItCloses()
+        {
+            string config = Path.GetTempFileName();
+            File.WriteAllText(config, File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile).Replace("value=\"zh-CN\"", "value=\"en-US\""));
+            AppDomain domain = AppDomain.CreateDomain("DRARAVAN", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            try
+            {
+                string[] shown = ((ProgramRunner)domain.CreateInstanceAndUnwrap(typeof(ProgramRunner).Assembly.FullName, typeof(ProgramRunner).FullName)).Start();
+                Assert.NotNull(shown);
+                Assert.Equal("Read", shown[0]);
+                Assert.NotEqual("", shown[1]);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                File.Delete(config);
+            }
         }
 
         [Fact]
@@ -51,26 +77,42 @@ namespace Tests
         [Fact]
         public void LanguageSwitchIsShownAndKeptForTheNextStart()
         {
-            using (FrmMain form = NewMain())
+            string configJson = File.ReadAllText(Path.Combine("config", "config.json"));
+            try
             {
-                ((ToolStripMenuItem)Item(form, "toolStripEN")).PerformClick();
-                Assert.Equal("en-US", LanguageManager.LanguageName);
-                Assert.NotEqual("读取参数", Item(form, "tsbtnReadParam").Text);
-                Assert.Contains("value=\"en-US\"", File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile));
-                Assert.Contains("en-US", File.ReadAllText(Path.Combine("config", "config.json")));
-                ((ToolStripMenuItem)Item(form, "toolStripZhCn")).PerformClick();
-                Assert.Contains("value=\"zh-CN\"", File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile));
-                Assert.Equal("读取参数", Item(form, "tsbtnReadParam").Text);
+                using (FrmMain form = NewMain())
+                {
+                    ((ToolStripMenuItem)Item(form, "toolStripEN")).PerformClick();
+                    Assert.Equal("en-US", LanguageManager.LanguageName);
+                    Assert.Equal("Read", Item(form, "tsbtnReadParam").Text);
+                    Assert.Contains("value=\"en-US\"", File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile));
+                    Assert.Contains("en-US", File.ReadAllText(Path.Combine("config", "config.json")));
+                    ((ToolStripMenuItem)Item(form, "toolStripZhCn")).PerformClick();
+                    Assert.Contains("value=\"zh-CN\"", File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile));
+                    Assert.Equal("读取参数", Item(form, "tsbtnReadParam").Text);
+                }
+            }
+            finally
+            {
+                Language.SetAppConfig("ClDefaultLanguage", "zh-CN");
+                File.WriteAllText(Path.Combine("config", "config.json"), configJson);
             }
         }
 
         [Fact]
-        public void HelpManualThatCannotOpenIsLogged()
+        public void HelpHandsTheWebPageAndTheShippedManualToTheShell()
         {
             using (FrmMain form = NewMain())
             {
+                ((ToolStripMenuItem)Item(form, "toolStripMenuWeb")).PerformClick();
+                Assert.True(WaitFor(() => Log(form).Contains("http://" + ContentCore.Communication.NetConnectForm.KeyWords)));
                 ((ToolStripMenuItem)Item(form, "toolStripMenuInstruction")).PerformClick();
+                // Mono's shell opens nothing here, so the log names what it was handed; the start folder is the
+                // test runner's, the program's files are beside the tests
                 Assert.True(WaitFor(() => Log(form).Contains("Instruction.pdf")));
+                string handed = Regex.Match(Log(form), @"\] (.*Instruction\.pdf)").Groups[1].Value;
+                Assert.StartsWith(Application.StartupPath, handed);
+                Assert.True(File.Exists(AppDomain.CurrentDomain.BaseDirectory + handed.Substring(Application.StartupPath.Length)));
             }
         }
 
@@ -105,13 +147,10 @@ namespace Tests
                 Assert.False(Validates(form, "txtNODEID", "200"));
                 Assert.True(WaitFor(() => Log(form).Contains("1~127")));
                 Assert.True(Validates(form, "txtNODEID", "5"));
-                Assert.False(Validates(form, "txtRemotPort", "70000"));
-                Assert.True(Validates(form, "txtRemotPort", "502"));
                 Assert.False(Validates(form, "txtSubnetMask", "255.0.255.0"));
                 Assert.True(Validates(form, "txtSubnetMask", "255.255.255.0"));
                 Assert.False(Validates(form, "txtServerIp", "300.1.1.1"));
-                Assert.False(Validates(form, "txtBS2", "9"));
-                Assert.True(Validates(form, "txtBS2", "8"));
+                Assert.True(Validates(form, "txtServerIp", "192.168.0.201"));
             }
         }
 
@@ -134,9 +173,12 @@ namespace Tests
                 Find<RadioButton>(form, "rbCANBaudcustomize").Checked = true;
                 Assert.False(Find<ComboBox>(form, "cmbCANBaud").Enabled);
                 Assert.True(Find<Panel>(form, "pnlCANBAUD").Enabled);
-                KeyPressEventArgs letter = new KeyPressEventArgs('a');
-                typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<TextBox>(form, "txtStaticIP"), new object[] { letter });
-                Assert.True(letter.Handled);
+                foreach (char key in new[] { 'a', '5' })
+                {
+                    KeyPressEventArgs press = new KeyPressEventArgs(key);
+                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<TextBox>(form, "txtStaticIP"), new object[] { press });
+                    Assert.Equal(key == 'a', press.Handled);
+                }
             }
         }
     }

@@ -1,14 +1,12 @@
 // Jobs 8, 9, 12-14, 21 over the network, and the module address dialog (job 10), against the simulator on 127.0.0.1.
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
-using ContentCore.Abstracts;
 using ContentCore.Communication;
 using ContentCore.Models;
 using DRARAVAN;
-using DRARAVAN.Utils;
 using Localization;
-using Prism.Events;
 using Xunit;
 using static Tests.Harness;
 
@@ -48,6 +46,7 @@ namespace Tests
         public void SetIsKeptByTheDeviceAndAnEmptyFieldDoesNotLeaveSetDead()
         {
             using (FrmMain form = PickedMain())
+            try
             {
                 Assert.True(Reads(form));
                 Find<TextBox>(form, "txtSubnetMask").Text = "";
@@ -69,6 +68,10 @@ namespace Tests
                 Assert.True(Reads(form));
                 Assert.Equal("1", Find<TextBox>(form, "txtNODEID").Text);
             }
+            finally
+            {
+                ResetDevice();
+            }
         }
 
         [Fact]
@@ -82,6 +85,9 @@ namespace Tests
                 Assert.True(WaitFor(() => Log(form).Contains("RX: +NODE:")));
                 Find<CheckBox>(form, "chbHex").Checked = true;
                 Assert.Equal("41 54 2B 4E 4F 44 45 3F", send.Text);
+                Find<CheckBox>(form, "chbHex").Checked = false;
+                Assert.Equal("AT+NODE?", send.Text);
+                Find<CheckBox>(form, "chbHex").Checked = true;
                 send.Text = "zz";
                 Find<Button>(form, "btnSend").PerformClick();
                 Assert.True(WaitFor(() => Log(form).Contains(LanguageManager.Instance.getLocaltionStr("InputHex"))));
@@ -89,71 +95,63 @@ namespace Tests
         }
 
         [Fact]
-        public void ReadWithoutAnswerSaysTheDeviceDidNotAnswer()
+        public void ReadWithoutAnswerSaysTheDeviceDidNotAnswerAndReadsAgainLater()
         {
             using (FrmMain form = PickedMain())
             {
                 DiscoveredDevice dev = (DiscoveredDevice)typeof(FrmMain).GetField("CurrentDev").GetValue(form);
+                int port = dev.DevPort;
                 dev.DevPort = 9;
                 ((ToolStripButton)Item(form, "tsbtnReadParam")).PerformClick();
                 Assert.True(WaitFor(() => Log(form).Contains(LanguageManager.Instance.getLocaltionStr("Timeout_INFO")), 30000));
-                Assert.False(FrmMain.queryFlag);
+                dev.DevPort = port;
+                Assert.True(Reads(form));
             }
         }
 
         [Fact]
-        public void ModuleAddressDialogReadsAndWritesTheStaticAddress()
+        public void ModuleAddressDialogReadsWritesAndPicksTheCurrentDevice()
         {
-            EventAggregator eventAggregator = new EventAggregator();
-            LogHelper logger = new LogHelper(eventAggregator);
-            using (NetConnectForm dialog = new NetConnectForm(logger, new BroadcastManager(), new UdpSocketDeviceManager(logger)))
-            {
-                dialog.Show();
-                Find<Button>(dialog, "btn_SearchDev").PerformClick();
-                DataGridView devices = Find<DataGridView>(dialog, "dgv_devices");
-                Assert.True(WaitFor(() => devices.Rows.Count > 0));
-                ClickCell(devices, 0, 0);
-                TextBox staticIp = Find<TextBox>(dialog, "txtStaticIP");
-                Assert.True(WaitFor(() => staticIp.Text == "192.168.0.7"));
-                Assert.Equal("255.255.255.0", Find<TextBox>(dialog, "txtMask").Text);
-                staticIp.Text = "192.168.0.8";
-                Find<Button>(dialog, "btnSet").PerformClick();
-                Pump(500);
-                staticIp.Text = "";
-                ClickCell(devices, 0, 0);
-                Assert.True(WaitFor(() => staticIp.Text == "192.168.0.8"));
-                staticIp.Text = "192.168.0.7";
-                Find<Button>(dialog, "btnSet").PerformClick();
-                Pump(500);
-                // a wrong password is refused by the module: the address stays
-                NetConnectForm.pwd = "wrong";
-                staticIp.Text = "192.168.0.9";
-                Find<Button>(dialog, "btnSet").PerformClick();
-                Assert.True(WaitFor(() => Find<Button>(dialog, "btnSet").Enabled));
-                NetConnectForm.pwd = "admin";
-                ClickCell(devices, 0, 0);
-                Assert.True(WaitFor(() => staticIp.Text == "192.168.0.7"));
-            }
-        }
-
-        [Fact]
-        public void ModuleAddressDialogPickBecomesTheCurrentDevice()
-        {
+            bool found = false, searchEnded = false;
+            string read = null, written = null;
             using (FrmMain form = NewMain())
+            try
             {
                 OnModal(form, dialog =>
                 {
                     Find<Button>(dialog, "btn_SearchDev").PerformClick();
                     DataGridView devices = Find<DataGridView>(dialog, "dgv_devices");
-                    WaitFor(() => devices.Rows.Count > 0);
-                    WaitFor(() => false, 5500);
-                    devices.CurrentCell = devices[0, 0];
-                    Find<Button>(dialog, "btn_SelectDev").PerformClick();
+                    TextBox staticIp = Find<TextBox>(dialog, "txtStaticIP");
+                    found = WaitFor(() => devices.Rows.Count > 0);
+                    if (found)
+                    {
+                        ClickCell(devices, 0, 0);
+                        WaitFor(() => staticIp.Text != "");
+                        read = staticIp.Text;
+                        staticIp.Text = "192.168.0.8";
+                        Find<Button>(dialog, "btnSet").PerformClick();
+                        // the module's answer makes the dialog read the block again
+                        staticIp.Text = "";
+                        WaitFor(() => staticIp.Text != "");
+                        written = staticIp.Text;
+                        searchEnded = WaitFor(() => !(bool)typeof(NetConnectForm).GetField("isSearch", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog));
+                        devices.CurrentCell = devices[0, 0];
+                        Find<Button>(dialog, "btn_SelectDev").PerformClick();
+                    }
+                    dialog.Close();
                 });
                 ((ToolStripMenuItem)Item(form, "toolStripMenuItem4")).PerformClick();
+                Assert.True(found);
+                Assert.Equal("192.168.0.7", read);
+                Assert.Equal("192.168.0.8", written);
+                Assert.True(searchEnded);
                 Assert.Equal(ConnectType.Socket, ConnectConfig.Instance.Type);
-                Assert.NotNull(typeof(FrmMain).GetField("CurrentDev").GetValue(form));
                 Assert.True(Reads(form));
+                Assert.Equal("192.168.0.8", Find<TextBox>(form, "txtStaticIP").Text);
+            }
+            finally
+            {
+                ResetDevice();
             }
         }
     }

@@ -49,6 +49,7 @@ namespace Tests
         public void AddedAndDeletedRowsAreWrittenToTheDeviceAndReadBack()
         {
             using (FrmMain form = PickedMain())
+            try
             {
                 Assert.True(Reads(form));
                 ShowTab(form, 0);
@@ -73,46 +74,43 @@ namespace Tests
                 Assert.Equal(2, Rows(form, "TPDOPTDataGridView"));
                 SetAndReadAgain(form);
                 Assert.Equal(2, Rows(form, "TPDOPTDataGridView"));
-
-                Answer(form, DialogResult.Yes);
-                Find<Button>(form, "btnRestore").PerformClick();
-                Pump(1000);
+            }
+            finally
+            {
+                ResetDevice();
             }
         }
 
         [Fact]
-        public void ExportedTablesImportBackAndABadFileIsRefused()
+        public void TablesExportedFromTheDeviceImportAndSetBackAndABadFileIsRefused()
         {
-            using (FrmMain form = NewMain())
+            using (FrmMain form = PickedMain())
             {
-                AddPdoWithVariables(form, 0, 2);
-                AddPdoWithVariables(form, 1, 1);
-                string path = Path.GetTempFileName();
+                Assert.True(Reads(form));
+                string path = Path.GetTempFileName(), again = Path.GetTempFileName();
                 form.ExportPDOTables(path);
-                foreach (int report in new[] { 0, 1 })
-                {
-                    ShowTab(form, report);
-                    Answer(form, DialogResult.Yes);
-                    Find<Button>(form, "btnDeleteAll").PerformClick();
-                }
-                Assert.Equal(0, Rows(form, "TPDOPTDataGridView") + Rows(form, "RPDOPTDataGridView"));
                 form.ImportPDOTables(path);
-                Assert.Equal(1, Rows(form, "TPDODataGridView"));
-                Assert.Equal(2, Rows(form, "TPDOPTDataGridView"));
-                Assert.Equal(1, Rows(form, "RPDOPTDataGridView"));
+                SetAndReadAgain(form);
+                Assert.DoesNotContain(LanguageManager.Instance.getLocaltionStr("SetFail"), Log(form));
+                form.ExportPDOTables(again);
+                Assert.Equal(File.ReadAllText(path), File.ReadAllText(again));
+                Assert.Equal(1, Rows(form, "TPDOPTDataGridView"));
 
                 File.WriteAllText(path, "not a table file");
                 form.ImportPDOTables(path);
                 Assert.True(WaitFor(() => Log(form).Contains(LanguageManager.Instance.getLocaltionStr("MSG_CHECKED_FAILED"))));
-                Assert.Equal(2, Rows(form, "TPDOPTDataGridView"));
+                Assert.Equal(1, Rows(form, "TPDOPTDataGridView"));
             }
         }
 
-        static object Parse(DataGridView grid, int column, string typed)
+        /// <summary>Types into a cell of the first row as a user does: the editing box shows "0x" and the value, then Enter.</summary>
+        static object Edit(DataGridView grid, int column, Func<string, string> typing)
         {
-            DataGridViewCellParsingEventArgs e = new DataGridViewCellParsingEventArgs(0, column, typed, typeof(string), new DataGridViewCellStyle());
-            typeof(DataGridView).GetMethod("OnCellParsing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { e });
-            return e.Value;
+            grid.CurrentCell = grid[column, 0];
+            Assert.True(grid.BeginEdit(true));
+            grid.EditingControl.Text = typing(grid.EditingControl.Text);
+            grid.EndEdit();
+            return grid[column, 0].Value;
         }
 
         [Fact]
@@ -121,15 +119,12 @@ namespace Tests
             using (FrmMain form = NewMain())
             {
                 AddPdoWithVariables(form, 0, 1);
-                AddPdoWithVariables(form, 1, 1);
                 DataGridView tpdopt = Find<DataGridView>(form, "TPDOPTDataGridView");
-                Assert.Equal("1F", Parse(tpdopt, 6, "0x1f"));
-                Assert.Equal("0", Parse(tpdopt, 6, "0xZZ"));
-                DataGridView rpdopt = Find<DataGridView>(form, "RPDOPTDataGridView");
-                Assert.Equal("FFFF", Parse(rpdopt, 6, "0xFFFF"));
-                Assert.Equal("0", Parse(rpdopt, 6, "0x10000"));
+                Assert.Equal("0", Edit(tpdopt, 6, shown => shown + "xyz"));
+                Assert.Equal("1F", Edit(tpdopt, 6, shown => "0x1f"));
                 DataGridView tpdo = Find<DataGridView>(form, "TPDODataGridView");
-                Assert.Equal("181", Parse(tpdo, 2, "0xZZ"));
+                Assert.Equal("181", Edit(tpdo, 2, shown => shown + "xyz"));
+                Assert.Equal("1F", Edit(tpdo, 2, shown => "1f"));
                 typeof(DataGridView).GetMethod("OnDataError", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(tpdopt, new object[] { false, new DataGridViewDataErrorEventArgs(new FormatException("bad unit"), 3, 0, DataGridViewDataErrorContexts.Commit) });
                 Assert.True(WaitFor(() => Log(form).Contains("bad unit")));

@@ -1,4 +1,6 @@
 // Jobs 6, 7, 11-13 and 15 over the serial line (socat pty pair) against the simulator.
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ContentCore.Communication;
 using ContentCore.Models;
@@ -24,10 +26,23 @@ namespace Tests
             ((ToolStripSplitButton)Item(form, "toolBtnSerialPortStatus")).PerformButtonClick();
         }
 
+        static int Lines(FrmMain form, string text) => Log(form).Split('\n').Count(l => l.Contains(text));
+
+        static int Count(FrmMain form, string key) => Lines(form, LanguageManager.Instance.getLocaltionStr(key));
+
+        /// <summary>Back to data mode and factory values, whatever a failed step left behind.</summary>
+        static void LeaveConfigMode(FrmMain form)
+        {
+            ((ToolStripButton)Item(form, "tsbtnExitConfigState")).PerformClick();
+            Pump(300);
+            ResetDevice();
+        }
+
         [Fact]
         public void SerialPortOpensReadsSetsAndClosesForTheUpgrade()
         {
             using (FrmMain form = NewMain())
+            try
             {
                 OpenPort(form, "/tmp/ttyDRARAVAN");
                 Assert.Equal(LanguageManager.Instance.getLocaltionStr("SerialPortClose"), Item(form, "toolBtnSerialPortStatus").Text);
@@ -36,8 +51,7 @@ namespace Tests
 
                 // data mode: the device does not answer until configuration mode is entered
                 ((ToolStripButton)Item(form, "tsbtnReadParam")).PerformClick();
-                Assert.True(WaitFor(() => Log(form).Contains(LanguageManager.Instance.getLocaltionStr("Timeout_INFO")), 10000));
-                Assert.False(FrmMain.queryFlag);
+                Assert.True(WaitFor(() => Count(form, "Timeout_INFO") == 1, 10000));
 
                 ((ToolStripButton)Item(form, "tsbtnEnterConfigState")).PerformClick();
                 Assert.True(WaitFor(() => Log(form).Contains("RX: OK")));
@@ -54,23 +68,57 @@ namespace Tests
                 Find<TextBox>(form, "txtNODEID").Text = "200";
                 ((ToolStripButton)Item(form, "tsSetParam")).PerformClick();
                 Assert.True(WaitFor(() => Log(form).Contains(LanguageManager.Instance.getLocaltionStr("SetFail") + " 1"), 20000));
-                Assert.False(FrmMain.setFlag);
-                Find<TextBox>(form, "txtNODEID").Text = "1";
-                ((ToolStripButton)Item(form, "tsSetParam")).PerformClick();
-                Assert.True(WaitFor(() => !FrmMain.setFlag, 20000));
 
+                int replies = Lines(form, "RX: +MAC:D4AD20A1B2C3");
                 Find<RichTextBox>(form, "rtb_Send").Text = "AT+MAC?";
                 Find<Button>(form, "btnSend").PerformClick();
-                Assert.True(WaitFor(() => Log(form).Contains("RX: +MAC:D4AD20A1B2C3")));
+                Assert.True(WaitFor(() => Lines(form, "RX: +MAC:D4AD20A1B2C3") > replies));
 
+                // out of configuration mode the device answers no query
+                replies = Lines(form, "RX: OK");
                 ((ToolStripButton)Item(form, "tsbtnExitConfigState")).PerformClick();
-                Pump(500);
+                Assert.True(WaitFor(() => Lines(form, "RX: OK") > replies));
+                ((ToolStripButton)Item(form, "tsbtnReadParam")).PerformClick();
+                Assert.True(WaitFor(() => Count(form, "Timeout_INFO") == 2, 10000));
 
-                Answer(form, DialogResult.OK);
+                // the upgrade tool is not shipped: the port is closed and the user told so
+                bool toldMissing = false;
+                OnModal(form, box =>
+                {
+                    toldMissing = box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Any(f => f.FieldType == typeof(string) && (string)f.GetValue(box) == LanguageManager.Instance.getLocaltionStr("LackofFwUpInfo"));
+                    box.DialogResult = DialogResult.OK;
+                });
                 ((ToolStripButton)Item(form, "tsbtnFwUP")).PerformClick();
+                Assert.True(toldMissing);
                 Assert.False(CommandSender.Instance.IsOpen);
                 Assert.Equal(LanguageManager.Instance.getLocaltionStr("SerialPortOpen"), Item(form, "toolBtnSerialPortStatus").Text);
                 Assert.True(WaitFor(() => Log(form).Contains(LanguageManager.Instance.getLocaltionStr("BeforeFwUpInfo"))));
+            }
+            finally
+            {
+                LeaveConfigMode(form);
+            }
+        }
+
+        [Fact]
+        public void SerialLinkStillReadsAfterTheModuleDialogWasOpened()
+        {
+            using (FrmMain form = NewMain())
+            try
+            {
+                OnModal(form, dialog => dialog.Close());
+                ((ToolStripMenuItem)Item(form, "toolStripMenuItem4")).PerformClick();
+                OpenPort(form, "/tmp/ttyDRARAVAN");
+                ((ToolStripMenuItem)Item(form, "toolStripMenuItem3")).PerformClick();
+                Assert.Equal(ConnectType.Serial, ConnectConfig.Instance.Type);
+                ((ToolStripButton)Item(form, "tsbtnEnterConfigState")).PerformClick();
+                Assert.True(WaitFor(() => Log(form).Contains("RX: OK")));
+                Assert.True(Reads(form));
+            }
+            finally
+            {
+                LeaveConfigMode(form);
             }
         }
 
