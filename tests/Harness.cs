@@ -2,7 +2,10 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using ContentCore.Communication;
@@ -40,6 +43,10 @@ namespace Tests
             return form;
         }
 
+        public const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        public static object Field(object target, string name) => target.GetType().GetField(name, Hidden).GetValue(target);
+
         public static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
 
         public static ToolStripItem Item(Form form, string name)
@@ -51,6 +58,13 @@ namespace Tests
             items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem d ? All(d.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
 
         public static string Log(Form form) => Find<RichTextBox>(form, "rtb_Log").Text;
+
+        /// <summary>How many log lines hold the text.</summary>
+        public static int Lines(Form form, string text) => Log(form).Split('\n').Count(l => l.Contains(text));
+
+        public static bool Logs(Form form, string text, int ms = 15000) => WaitFor(() => Log(form).Contains(text), ms);
+
+        public static string Text(string key) => LanguageManager.Instance.getLocaltionStr(key);
 
         public static void Pump(int ms)
         {
@@ -81,10 +95,10 @@ namespace Tests
         public static FrmMain PickedMain()
         {
             FrmMain form = NewMain();
-            ((ToolStripMenuItem)Item(form, "网络连接ToolStripMenuItem")).PerformClick();
+            Item(form, "网络连接ToolStripMenuItem").PerformClick();
             ((ToolStripSplitButton)Item(form, "toolBtnNetStastus")).PerformButtonClick();
             DataGridView devices = Find<DataGridView>(form, "dgv_devices");
-            if (!WaitFor(() => devices.Rows.Count > 0) || !WaitFor(() => !(bool)typeof(FrmMain).GetField("isSearch", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)))
+            if (!WaitFor(() => devices.Rows.Count > 0) || !WaitFor(() => !(bool)Field(form, "isSearch")))
             {
                 throw new InvalidOperationException("no device found");
             }
@@ -95,19 +109,18 @@ namespace Tests
         public static bool Reads(FrmMain form)
         {
             Find<TextBox>(form, "txtNODEID").Text = "";
-            ((ToolStripButton)Item(form, "tsbtnReadParam")).PerformClick();
+            Item(form, "tsbtnReadParam").PerformClick();
             return WaitFor(() => Find<TextBox>(form, "txtNODEID").Text != "" && !FrmMain.queryFlag, 30000);
         }
 
-        /// <summary>Puts the simulator back to its factory values (AT+CLEAR), whatever a failed test left behind.</summary>
+        /// <summary>The simulator back to factory values (AT+CLEAR), whatever a failed test left.</summary>
         public static void ResetDevice()
         {
-            using (System.Net.Sockets.UdpClient udp = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0)))
+            using (UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
             {
                 udp.Client.ReceiveTimeout = 3000;
-                byte[] clear = System.Text.Encoding.ASCII.GetBytes("AT+CLEAR\r\n");
-                udp.Send(clear, clear.Length, new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, NetConnectForm.BroadcastPort));
-                System.Net.IPEndPoint from = null;
+                udp.Send(Encoding.ASCII.GetBytes("AT+CLEAR\r\n"), 10, new IPEndPoint(IPAddress.Loopback, NetConnectForm.BroadcastPort));
+                IPEndPoint from = null;
                 udp.Receive(ref from);
             }
         }
@@ -135,9 +148,9 @@ namespace Tests
         public static void ClickCell(DataGridView grid, int column, int row)
         {
             grid.CurrentCell = grid[column, row];
-            typeof(DataGridView).GetMethod("OnCellMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+            typeof(DataGridView).GetMethod("OnCellMouseUp", Hidden)
                 .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(column, row, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)) });
-            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+            typeof(DataGridView).GetMethod("OnCellClick", Hidden)
                 .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
         }
     }

@@ -15,24 +15,24 @@ using static Tests.Harness;
 
 namespace Tests
 {
-    /// <summary>Runs Program.Main in an application domain of its own, so that it reads its own app config.</summary>
+    /// <summary>Runs Program.Main in an application domain of its own (Mono reads appSettings once a process).</summary>
     public class ProgramRunner : MarshalByRefObject
     {
-        /// <summary>The read button's text and the first log line of the started window; null when it did not open or close.</summary>
-        public string[] Start()
+        /// <summary>The read button's text once the window logs its start; null when it did not open or close.</summary>
+        public string Start()
         {
             Thread main = new Thread(() => typeof(FrmMain).Assembly.GetType("DRARAVAN.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
             main.SetApartmentState(ApartmentState.STA);
             main.Start();
-            if (!WaitFor(() => Application.OpenForms.OfType<FrmMain>().Any(f => f.IsHandleCreated)))
+            FrmMain form = null;
+            if (!WaitFor(() => (form = Application.OpenForms.OfType<FrmMain>().FirstOrDefault(f => f.IsHandleCreated)) != null
+                && (string)form.Invoke(new Func<string>(() => Log(form))) != ""))
             {
                 return null;
             }
-            FrmMain form = Application.OpenForms.OfType<FrmMain>().First();
-            WaitFor(() => (string)form.Invoke(new Func<string>(() => Log(form))) != "");
-            string[] shown = (string[])form.Invoke(new Func<string[]>(() => new[] { Item(form, "tsbtnReadParam").Text, Log(form) }));
+            string read = (string)form.Invoke(new Func<string>(() => Item(form, "tsbtnReadParam").Text));
             form.Invoke(new Action(form.Close));
-            return main.Join(10000) ? shown : null;
+            return main.Join(10000) ? read : null;
         }
     }
 
@@ -42,14 +42,11 @@ namespace Tests
         public void ProgramMainOpensTheWindowInTheConfiguredLanguageAndEndsWhenItCloses()
         {
             string config = Path.GetTempFileName();
-            File.WriteAllText(config, File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile).Replace("value=\"zh-CN\"", "value=\"en-US\""));
+            File.WriteAllText(config, File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile).Replace("zh-CN", "en-US"));
             AppDomain domain = AppDomain.CreateDomain("DRARAVAN", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
             try
             {
-                string[] shown = ((ProgramRunner)domain.CreateInstanceAndUnwrap(typeof(ProgramRunner).Assembly.FullName, typeof(ProgramRunner).FullName)).Start();
-                Assert.NotNull(shown);
-                Assert.Equal("Read", shown[0]);
-                Assert.NotEqual("", shown[1]);
+                Assert.Equal("Read", ((ProgramRunner)domain.CreateInstanceAndUnwrap(typeof(ProgramRunner).Assembly.FullName, typeof(ProgramRunner).FullName)).Start());
             }
             finally
             {
@@ -63,9 +60,9 @@ namespace Tests
         {
             using (FrmMain form = NewMain())
             {
-                ContentCore.Abstracts.ISimpleLogger logger = (ContentCore.Abstracts.ISimpleLogger)typeof(FrmMain).GetField("logger", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                var logger = (ContentCore.Abstracts.ISimpleLogger)Field(form, "logger");
                 logger.Trace("hello device", ContentCore.Events.TraceType.TX);
-                Assert.True(WaitFor(() => Log(form).Contains("TX: hello device")));
+                Assert.True(Logs(form, "TX: hello device"));
                 string path = Path.GetTempFileName();
                 form.ExportLog(path);
                 Assert.Contains("TX: hello device", File.ReadAllText(path));
@@ -82,12 +79,12 @@ namespace Tests
             {
                 using (FrmMain form = NewMain())
                 {
-                    ((ToolStripMenuItem)Item(form, "toolStripEN")).PerformClick();
+                    Item(form, "toolStripEN").PerformClick();
                     Assert.Equal("en-US", LanguageManager.LanguageName);
                     Assert.Equal("Read", Item(form, "tsbtnReadParam").Text);
                     Assert.Contains("value=\"en-US\"", File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile));
                     Assert.Contains("en-US", File.ReadAllText(Path.Combine("config", "config.json")));
-                    ((ToolStripMenuItem)Item(form, "toolStripZhCn")).PerformClick();
+                    Item(form, "toolStripZhCn").PerformClick();
                     Assert.Contains("value=\"zh-CN\"", File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile));
                     Assert.Equal("读取参数", Item(form, "tsbtnReadParam").Text);
                 }
@@ -104,12 +101,11 @@ namespace Tests
         {
             using (FrmMain form = NewMain())
             {
-                ((ToolStripMenuItem)Item(form, "toolStripMenuWeb")).PerformClick();
-                Assert.True(WaitFor(() => Log(form).Contains("http://" + ContentCore.Communication.NetConnectForm.KeyWords)));
-                ((ToolStripMenuItem)Item(form, "toolStripMenuInstruction")).PerformClick();
-                // Mono's shell opens nothing here, so the log names what it was handed; the start folder is the
-                // test runner's, the program's files are beside the tests
-                Assert.True(WaitFor(() => Log(form).Contains("Instruction.pdf")));
+                Item(form, "toolStripMenuWeb").PerformClick();
+                Assert.True(Logs(form, "http://" + ContentCore.Communication.NetConnectForm.KeyWords));
+                Item(form, "toolStripMenuInstruction").PerformClick();
+                // Mono's shell opens nothing: the log names what it was handed, in the runner's start folder
+                Assert.True(Logs(form, "Instruction.pdf"));
                 string handed = Regex.Match(Log(form), @"\] (.*Instruction\.pdf)").Groups[1].Value;
                 Assert.StartsWith(Application.StartupPath, handed);
                 Assert.True(File.Exists(AppDomain.CurrentDomain.BaseDirectory + handed.Substring(Application.StartupPath.Length)));
@@ -121,10 +117,10 @@ namespace Tests
         {
             using (FrmMain form = NewMain())
             {
-                ((ToolStripMenuItem)Item(form, "toolStripMenuItem3")).PerformClick();
+                Item(form, "toolStripMenuItem3").PerformClick();
                 Assert.True(Item(form, "toolBtnSerialPortStatus").Visible);
                 Assert.False(Item(form, "toolBtnNetStastus").Visible);
-                ((ToolStripMenuItem)Item(form, "网络连接ToolStripMenuItem")).PerformClick();
+                Item(form, "网络连接ToolStripMenuItem").PerformClick();
                 Assert.False(Item(form, "toolBtnSerialPortStatus").Visible);
                 Assert.True(Item(form, "toolBtnNetStastus").Visible);
             }
@@ -135,7 +131,7 @@ namespace Tests
             TextBox textBox = Find<TextBox>(form, box);
             textBox.Text = text;
             CancelEventArgs e = new CancelEventArgs();
-            typeof(Control).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(textBox, new object[] { e });
+            typeof(Control).GetMethod("OnValidating", Hidden).Invoke(textBox, new object[] { e });
             return !e.Cancel;
         }
 
@@ -145,7 +141,7 @@ namespace Tests
             using (FrmMain form = NewMain())
             {
                 Assert.False(Validates(form, "txtNODEID", "200"));
-                Assert.True(WaitFor(() => Log(form).Contains("1~127")));
+                Assert.True(Logs(form, "1~127"));
                 Assert.True(Validates(form, "txtNODEID", "5"));
                 Assert.False(Validates(form, "txtSubnetMask", "255.0.255.0"));
                 Assert.True(Validates(form, "txtSubnetMask", "255.255.255.0"));
@@ -176,7 +172,7 @@ namespace Tests
                 foreach (char key in new[] { 'a', '5' })
                 {
                     KeyPressEventArgs press = new KeyPressEventArgs(key);
-                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<TextBox>(form, "txtStaticIP"), new object[] { press });
+                    typeof(Control).GetMethod("OnKeyPress", Hidden).Invoke(Find<TextBox>(form, "txtStaticIP"), new object[] { press });
                     Assert.Equal(key == 'a', press.Handled);
                 }
             }

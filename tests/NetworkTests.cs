@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using ContentCore.Communication;
 using ContentCore.Models;
 using DRARAVAN;
-using Localization;
 using Xunit;
 using static Tests.Harness;
 
@@ -50,13 +49,13 @@ namespace Tests
             {
                 Assert.True(Reads(form));
                 Find<TextBox>(form, "txtSubnetMask").Text = "";
-                ((ToolStripButton)Item(form, "tsSetParam")).PerformClick();
-                Assert.True(WaitFor(() => Log(form).Contains(LanguageManager.Instance.getLocaltionStr("ControlNull"))));
+                Item(form, "tsSetParam").PerformClick();
+                Assert.True(Logs(form, Text("ControlNull")));
                 Find<TextBox>(form, "txtSubnetMask").Text = "255.255.255.0";
                 Find<TextBox>(form, "txtNODEID").Text = "9";
                 Find<TextBox>(form, "txtDNS").Text = "192.168.0.9";
-                ((ToolStripButton)Item(form, "tsSetParam")).PerformClick();
-                Assert.True(WaitFor(() => Log(form).Contains(LanguageManager.Instance.getLocaltionStr("SetSuc")), 30000));
+                Item(form, "tsSetParam").PerformClick();
+                Assert.True(Logs(form, Text("SetSuc"), 30000));
                 ClickCell(Find<DataGridView>(form, "dgv_devices"), 0, 0);
                 Assert.True(Reads(form));
                 Assert.Equal("9", Find<TextBox>(form, "txtNODEID").Text);
@@ -64,7 +63,7 @@ namespace Tests
 
                 Answer(form, DialogResult.Yes);
                 Find<Button>(form, "btnRestore").PerformClick();
-                Assert.True(WaitFor(() => Log(form).Split('\n').Count(l => l.Contains(LanguageManager.Instance.getLocaltionStr("SetSuc"))) == 2));
+                Assert.True(WaitFor(() => Lines(form, Text("SetSuc")) == 2));
                 Assert.True(Reads(form));
                 Assert.Equal("1", Find<TextBox>(form, "txtNODEID").Text);
             }
@@ -82,7 +81,7 @@ namespace Tests
                 RichTextBox send = Find<RichTextBox>(form, "rtb_Send");
                 send.Text = "AT+NODE?";
                 Find<Button>(form, "btnSend").PerformClick();
-                Assert.True(WaitFor(() => Log(form).Contains("RX: +NODE:")));
+                Assert.True(Logs(form, "RX: +NODE:"));
                 Find<CheckBox>(form, "chbHex").Checked = true;
                 Assert.Equal("41 54 2B 4E 4F 44 45 3F", send.Text);
                 Find<CheckBox>(form, "chbHex").Checked = false;
@@ -90,7 +89,7 @@ namespace Tests
                 Find<CheckBox>(form, "chbHex").Checked = true;
                 send.Text = "zz";
                 Find<Button>(form, "btnSend").PerformClick();
-                Assert.True(WaitFor(() => Log(form).Contains(LanguageManager.Instance.getLocaltionStr("InputHex"))));
+                Assert.True(Logs(form, Text("InputHex")));
             }
         }
 
@@ -99,11 +98,11 @@ namespace Tests
         {
             using (FrmMain form = PickedMain())
             {
-                DiscoveredDevice dev = (DiscoveredDevice)typeof(FrmMain).GetField("CurrentDev").GetValue(form);
+                DiscoveredDevice dev = form.CurrentDev;
                 int port = dev.DevPort;
                 dev.DevPort = 9;
-                ((ToolStripButton)Item(form, "tsbtnReadParam")).PerformClick();
-                Assert.True(WaitFor(() => Log(form).Contains(LanguageManager.Instance.getLocaltionStr("Timeout_INFO")), 30000));
+                Item(form, "tsbtnReadParam").PerformClick();
+                Assert.True(Logs(form, Text("Timeout_INFO"), 30000));
                 dev.DevPort = port;
                 Assert.True(Reads(form));
             }
@@ -134,13 +133,13 @@ namespace Tests
                         staticIp.Text = "";
                         WaitFor(() => staticIp.Text != "");
                         written = staticIp.Text;
-                        searchEnded = WaitFor(() => !(bool)typeof(NetConnectForm).GetField("isSearch", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog));
+                        searchEnded = WaitFor(() => !(bool)Field(dialog, "isSearch"));
                         devices.CurrentCell = devices[0, 0];
                         Find<Button>(dialog, "btn_SelectDev").PerformClick();
                     }
                     dialog.Close();
                 });
-                ((ToolStripMenuItem)Item(form, "toolStripMenuItem4")).PerformClick();
+                Item(form, "toolStripMenuItem4").PerformClick();
                 Assert.True(found);
                 Assert.Equal("192.168.0.7", read);
                 Assert.Equal("192.168.0.8", written);

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DRARAVAN;
-using Localization;
 using Xunit;
 using static Tests.Harness;
 
@@ -38,9 +37,9 @@ namespace Tests
 
         static void SetAndReadAgain(FrmMain form)
         {
-            int done = Log(form).Split('\n').Count(l => l.Contains(LanguageManager.Instance.getLocaltionStr("SetSuc")));
-            ((ToolStripButton)Item(form, "tsSetParam")).PerformClick();
-            Assert.True(WaitFor(() => Log(form).Split('\n').Count(l => l.Contains(LanguageManager.Instance.getLocaltionStr("SetSuc"))) > done, 30000));
+            int done = Lines(form, Text("SetSuc"));
+            Item(form, "tsSetParam").PerformClick();
+            Assert.True(WaitFor(() => Lines(form, Text("SetSuc")) > done, 30000));
             ClickCell(Find<DataGridView>(form, "dgv_devices"), 0, 0);
             Assert.True(Reads(form));
         }
@@ -91,14 +90,14 @@ namespace Tests
                 form.ExportPDOTables(path);
                 form.ImportPDOTables(path);
                 SetAndReadAgain(form);
-                Assert.DoesNotContain(LanguageManager.Instance.getLocaltionStr("SetFail"), Log(form));
+                Assert.DoesNotContain(Text("SetFail"), Log(form));
                 form.ExportPDOTables(again);
                 Assert.Equal(File.ReadAllText(path), File.ReadAllText(again));
                 Assert.Equal(1, Rows(form, "TPDOPTDataGridView"));
 
                 File.WriteAllText(path, "not a table file");
                 form.ImportPDOTables(path);
-                Assert.True(WaitFor(() => Log(form).Contains(LanguageManager.Instance.getLocaltionStr("MSG_CHECKED_FAILED"))));
+                Assert.True(Logs(form, Text("MSG_CHECKED_FAILED")));
                 Assert.Equal(1, Rows(form, "TPDOPTDataGridView"));
             }
         }
@@ -125,9 +124,9 @@ namespace Tests
                 DataGridView tpdo = Find<DataGridView>(form, "TPDODataGridView");
                 Assert.Equal("181", Edit(tpdo, 2, shown => shown + "xyz"));
                 Assert.Equal("1F", Edit(tpdo, 2, shown => "1f"));
-                typeof(DataGridView).GetMethod("OnDataError", BindingFlags.NonPublic | BindingFlags.Instance)
+                typeof(DataGridView).GetMethod("OnDataError", Hidden)
                     .Invoke(tpdopt, new object[] { false, new DataGridViewDataErrorEventArgs(new FormatException("bad unit"), 3, 0, DataGridViewDataErrorContexts.Commit) });
-                Assert.True(WaitFor(() => Log(form).Contains("bad unit")));
+                Assert.True(Logs(form, "bad unit"));
             }
         }
 
@@ -138,7 +137,7 @@ namespace Tests
             {
                 ShowTab(form, 1);
                 Find<Button>(form, "btnAddVar").PerformClick();
-                Assert.True(WaitFor(() => Log(form).Contains(LanguageManager.Instance.getLocaltionStr("Selectfirst"))));
+                Assert.True(Logs(form, Text("Selectfirst")));
                 Assert.Equal(0, Rows(form, "RPDOPTDataGridView"));
             }
         }
