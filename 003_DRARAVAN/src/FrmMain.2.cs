@@ -11,7 +11,10 @@ using ContentCore.Communication;
 using Localization;
 using Autofac;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Threading;
 namespace DRARAVAN
 {
     public partial class FrmMain : Form
@@ -662,10 +665,10 @@ namespace DRARAVAN
         private void SetLanguage(string lang)
         {
             Language.AppCultureInfo = new System.Globalization.CultureInfo(lang);
-            System.Threading.Thread.CurrentThread.CurrentCulture = Language.AppCultureInfo;
-            System.Threading.Thread.CurrentThread.CurrentUICulture = Language.AppCultureInfo;
+            Thread.CurrentThread.CurrentCulture = Language.AppCultureInfo;
+            Thread.CurrentThread.CurrentUICulture = Language.AppCultureInfo;
             LanguageManager.LanguageName = Language.getLanName();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmMain));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(FrmMain));
             resources.ApplyResources(this, "$this");
             ApplyLanguage(resources, Controls);
             foreach (ToolStrip strip in new ToolStrip[] { toolStrip1, contextMenuLog, contextMenuSend })
@@ -690,7 +693,7 @@ namespace DRARAVAN
             }
         }
 
-        private void ApplyLanguage(System.ComponentModel.ComponentResourceManager resources, Control.ControlCollection controls)
+        private void ApplyLanguage(ComponentResourceManager resources, Control.ControlCollection controls)
         {
             foreach (Control control in controls)
             {
@@ -708,7 +711,7 @@ namespace DRARAVAN
             }
         }
 
-        private void ApplyLanguage(System.ComponentModel.ComponentResourceManager resources, ToolStripItemCollection items)
+        private void ApplyLanguage(ComponentResourceManager resources, ToolStripItemCollection items)
         {
             foreach (ToolStripItem item in items)
             {
@@ -727,7 +730,7 @@ namespace DRARAVAN
 
         private void toolStripMenuInstruction_Click(object sender, EventArgs e)
         {
-            OpenShell(System.IO.Path.Combine(Application.StartupPath, "Doc", "Instruction.pdf"));
+            OpenShell(Path.Combine(Application.StartupPath, "Doc", "Instruction.pdf"));
         }
 
         /// <summary>
@@ -770,7 +773,7 @@ namespace DRARAVAN
             }
             else if (ConnectConfig.Instance.Type == ConnectType.Net && CheckDevNotNull())
             {
-                udpSocketDeviceManager.InitConnector(System.Net.IPAddress.Parse(CurrentDev.LocalIP), LocalPort, System.Net.IPAddress.Parse(CurrentDev.IP), CurrentDev.DevPort);
+                udpSocketDeviceManager.InitConnector(IPAddress.Parse(CurrentDev.LocalIP), LocalPort, IPAddress.Parse(CurrentDev.IP), CurrentDev.DevPort);
                 udpSocketDeviceManager.SendCmd(data);
             }
             else
@@ -882,7 +885,7 @@ namespace DRARAVAN
         private void txtSubnetMask_Validating(object sender, CancelEventArgs e)
         {
             //子网掩码：连续的1后接连续的0
-            if (txtSubnetMask.Text != "" && !(System.Net.IPAddress.TryParse(txtSubnetMask.Text, out System.Net.IPAddress mask) && txtSubnetMask.Text.Split('.').Length == 4
+            if (txtSubnetMask.Text != "" && !(IPAddress.TryParse(txtSubnetMask.Text, out IPAddress mask) && txtSubnetMask.Text.Split('.').Length == 4
                 && Convert.ToString(BitConverter.ToUInt32(mask.GetAddressBytes().Reverse().ToArray(), 0), 2).PadLeft(32, '0').TrimStart('1').IndexOf('1') < 0))
             {
                 e.Cancel = true;
@@ -892,7 +895,7 @@ namespace DRARAVAN
 
         private void txtServerIp_Validating(object sender, CancelEventArgs e)
         {
-            if (txtServerIp.Text != "" && !(System.Net.IPAddress.TryParse(txtServerIp.Text, out _) && txtServerIp.Text.Split('.').Length == 4))
+            if (txtServerIp.Text != "" && !(IPAddress.TryParse(txtServerIp.Text, out _) && txtServerIp.Text.Split('.').Length == 4))
             {
                 e.Cancel = true;
                 logger.Trace(LanguageManager.Instance.getLocaltionStr("ServerIpAddress") + " " + LanguageManager.Instance.getLocaltionStr("lang_msg_staticIPErr"), TraceType.Warning);

@@ -167,22 +167,41 @@ namespace DRARAVAN
             DataTable table = PDOTableOf(cmd);
             foreach (string line in data.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries))
             {
-                string[] f = line.Split(',');
+                string[] fields = line.Split(',');
                 if (cmd == Cmd.GETTPDO)
                 {
-                    table.Rows.Add(f[0], f[1], f[2], f[3], SyncModes[int.Parse(f[4])]);
+                    table.Rows.Add(fields[0], fields[1], fields[2], fields[3], SyncModes[int.Parse(fields[4])]);
                 }
                 else if (cmd == Cmd.GETRPDO)
                 {
-                    table.Rows.Add(f[0], f[1], f[2]);
+                    table.Rows.Add(fields[0], fields[1], fields[2]);
                 }
                 else
                 {
-                    bool tpdo = cmd == Cmd.GETTPDOPT, bit = f[3] == "0";
-                    int register = int.Parse(f[7]);
-                    table.Rows.Add(f[0], f[1], f[2], Units[Array.IndexOf(UnitCodes, f[3])], f[4], bit ? f[5] : null, f[6],
-                        tpdo ? (register > 0 ? TRegisterTypes[register - 1] : null) : RRegisterTypes[register == 1 ? 0 : 1], f[8],
-                        tpdo && bit ? null : ByteOrders[int.Parse(f[9])]);
+                    //位偏移只用于Bit；TPDO变量的寄存器类型0为空，Bit变量无字节序
+                    bool tpdo = cmd == Cmd.GETTPDOPT;
+                    bool bit = fields[3] == "0";
+                    int register = int.Parse(fields[7]);
+                    string bitOffset = null;
+                    if (bit)
+                    {
+                        bitOffset = fields[5];
+                    }
+                    string registerType = null;
+                    if (!tpdo)
+                    {
+                        registerType = RRegisterTypes[register == 1 ? 0 : 1];
+                    }
+                    else if (register > 0)
+                    {
+                        registerType = TRegisterTypes[register - 1];
+                    }
+                    string byteOrder = null;
+                    if (!tpdo || !bit)
+                    {
+                        byteOrder = ByteOrders[int.Parse(fields[9])];
+                    }
+                    table.Rows.Add(fields[0], fields[1], fields[2], Units[Array.IndexOf(UnitCodes, fields[3])], fields[4], bitOffset, fields[6], registerType, fields[8], byteOrder);
                 }
             }
             table.AcceptChanges();
@@ -192,20 +211,37 @@ namespace DRARAVAN
         /// <summary>
         /// 表中一行转为设备的行格式(与查询回复相同)
         /// </summary>
-        private string PDORowText(DataTable table, DataRow r)
+        private string PDORowText(DataTable table, DataRow row)
         {
             if (table == TPDOTable)
             {
-                return string.Join(",", r["Id"], r["PDOId"], r["COBID"], r["SynchronousCycle"], Math.Max(0, Array.IndexOf(SyncModes, r["SynchronousMode"].ToString())));
+                return string.Join(",", row["Id"], row["PDOId"], row["COBID"], row["SynchronousCycle"], Math.Max(0, Array.IndexOf(SyncModes, row["SynchronousMode"].ToString())));
             }
             if (table == RPDOTable)
             {
-                return string.Join(",", r["Id"], r["PDOId"], r["COBID"]);
+                return string.Join(",", row["Id"], row["PDOId"], row["COBID"]);
             }
-            string unit = UnitCodes[Math.Max(0, Array.IndexOf(Units, r["Unit"].ToString()))];
-            int register = table == TPDOPTTable ? Array.IndexOf(TRegisterTypes, r["RegisterType"].ToString()) + 1 : r["RegisterType"].ToString() == RRegisterTypes[0] ? 1 : 3;
-            return string.Join(",", r["Id"], r["PDOPTId"], r["VarName"], unit, r["ByteOffset"], unit == "0" ? r["BitOffset"] : "0", r["RegisterAddr"], register, r["SlaveId"],
-                Math.Max(0, Array.IndexOf(ByteOrders, r["ByteOrder"].ToString())));
+            string unit = UnitCodes[Math.Max(0, Array.IndexOf(Units, row["Unit"].ToString()))];
+            int register;
+            if (table == TPDOPTTable)
+            {
+                register = Array.IndexOf(TRegisterTypes, row["RegisterType"].ToString()) + 1;
+            }
+            else if (row["RegisterType"].ToString() == RRegisterTypes[0])
+            {
+                register = 1;
+            }
+            else
+            {
+                register = 3;
+            }
+            object bitOffset = "0";
+            if (unit == "0")
+            {
+                bitOffset = row["BitOffset"];
+            }
+            return string.Join(",", row["Id"], row["PDOPTId"], row["VarName"], unit, row["ByteOffset"], bitOffset, row["RegisterAddr"], register, row["SlaveId"],
+                Math.Max(0, Array.IndexOf(ByteOrders, row["ByteOrder"].ToString())));
         }
 
         /// <summary>
@@ -307,9 +343,9 @@ namespace DRARAVAN
 
         private void ShowHexPrefix(DataGridView grid, DataGridViewEditingControlShowingEventArgs e, int column)
         {
-            if (e.Control is TextBox t && grid.CurrentCell.ColumnIndex == column && !t.Text.StartsWith("0x"))
+            if (e.Control is TextBox textBox && grid.CurrentCell.ColumnIndex == column && !textBox.Text.StartsWith("0x"))
             {
-                t.Text = "0x" + t.Text;
+                textBox.Text = "0x" + textBox.Text;
             }
         }
 

@@ -850,10 +850,27 @@ namespace DRARAVAN
 		/// </summary>
 		private void ShowTrace(TraceEventArgs e)
 		{
-			string head = e.Type == TraceType.TX ? "TX: " : e.Type == TraceType.RX ? "RX: " : "";
+			string head = "";
+			Color color = Color.Black;
+			switch (e.Type)
+			{
+				case TraceType.Error:
+					color = Color.Red;
+					break;
+				case TraceType.Warning:
+					color = Color.DarkOrange;
+					break;
+				case TraceType.TX:
+					head = "TX: ";
+					color = Color.Blue;
+					break;
+				case TraceType.RX:
+					head = "RX: ";
+					color = Color.Green;
+					break;
+			}
 			rtb_Log.SelectionStart = rtb_Log.TextLength;
-			rtb_Log.SelectionColor = e.Type == TraceType.Error ? Color.Red : e.Type == TraceType.Warning ? Color.DarkOrange
-				: e.Type == TraceType.TX ? Color.Blue : e.Type == TraceType.RX ? Color.Green : Color.Black;
+			rtb_Log.SelectionColor = color;
 			rtb_Log.AppendText(string.Format("[{0:HH:mm:ss.fff}] {1}{2}\n", DateTime.Now, head, e.Message.TrimEnd('\r', '\n')));
 			if (chbScrollNewMsg.Checked)
 			{
@@ -923,16 +940,52 @@ namespace DRARAVAN
 		//串口设置
 		private void memuSerialPortSet_Click(object sender, EventArgs e)
 		{
-			using (Form dialog = new Form { Name = "FrmSerialPortSet", Text = memuSerialPortSet.Text, FormBorderStyle = FormBorderStyle.FixedDialog, ClientSize = new Size(260, 110), StartPosition = FormStartPosition.CenterParent, MaximizeBox = false, MinimizeBox = false })
+			using (Form dialog = new Form())
 			{
-				ComboBox cmbPortName = new ComboBox { Name = "cmbPortName", Location = new Point(90, 12), Width = 150, Text = serialPortName };
+				Label lblPortName = new Label();
+				ComboBox cmbPortName = new ComboBox();
+				Label lblPortBaud = new Label();
+				ComboBox cmbPortBaud = new ComboBox();
+				Button btnOK = new Button();
+
+				lblPortName.Text = LanguageManager.Instance.getLocaltionStr("SerialPort");
+				lblPortName.Location = new Point(10, 15);
+				lblPortName.AutoSize = true;
+
+				cmbPortName.Name = "cmbPortName";
+				cmbPortName.Location = new Point(90, 12);
+				cmbPortName.Width = 150;
+				cmbPortName.Text = serialPortName;
 				cmbPortName.Items.AddRange(System.IO.Ports.SerialPort.GetPortNames());
-				ComboBox cmbPortBaud = new ComboBox { Name = "cmbPortBaud", Location = new Point(90, 42), Width = 150, DropDownStyle = ComboBoxStyle.DropDownList };
+
+				lblPortBaud.Text = LanguageManager.Instance.getLocaltionStr("Rate");
+				lblPortBaud.Location = new Point(10, 45);
+				lblPortBaud.AutoSize = true;
+
+				cmbPortBaud.Name = "cmbPortBaud";
+				cmbPortBaud.Location = new Point(90, 42);
+				cmbPortBaud.Width = 150;
+				cmbPortBaud.DropDownStyle = ComboBoxStyle.DropDownList;
 				cmbPortBaud.Items.AddRange(new object[] { "9600", "19200", "38400", "57600", "115200", "230400" });
 				cmbPortBaud.SelectedItem = serialBaudRate.ToString();
-				Button btnOK = new Button { Name = "btnOK", Text = "OK", DialogResult = DialogResult.OK, Location = new Point(165, 76) };
-				dialog.Controls.AddRange(new Control[] { new Label { Text = LanguageManager.Instance.getLocaltionStr("SerialPort"), Location = new Point(10, 15), AutoSize = true }, cmbPortName,
-					new Label { Text = LanguageManager.Instance.getLocaltionStr("Rate"), Location = new Point(10, 45), AutoSize = true }, cmbPortBaud, btnOK });
+
+				btnOK.Name = "btnOK";
+				btnOK.Text = "OK";
+				btnOK.DialogResult = DialogResult.OK;
+				btnOK.Location = new Point(165, 76);
+
+				dialog.Name = "FrmSerialPortSet";
+				dialog.Text = memuSerialPortSet.Text;
+				dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+				dialog.ClientSize = new Size(260, 110);
+				dialog.StartPosition = FormStartPosition.CenterParent;
+				dialog.MaximizeBox = false;
+				dialog.MinimizeBox = false;
+				dialog.Controls.Add(lblPortName);
+				dialog.Controls.Add(cmbPortName);
+				dialog.Controls.Add(lblPortBaud);
+				dialog.Controls.Add(cmbPortBaud);
+				dialog.Controls.Add(btnOK);
 				dialog.AcceptButton = btnOK;
 				if (dialog.ShowDialog(this) == DialogResult.OK && cmbPortName.Text.Trim() != "")
 				{
@@ -1229,46 +1282,95 @@ namespace DRARAVAN
 		/// </summary>
 		private void ShowQueryParam(SendOrder order, string data)
 		{
-			string[] f = data.Split(',');
+			string[] fields = data.Split(',');
 			switch (order.cmd)
 			{
-				case Cmd.PT: txtProductVer.Text = data; txtProductType.Text = "CANopen"; break;
-				case Cmd.FV: txtFwVer.Text = data; break;
-				case Cmd.MAC: txtMacAddr.Text = data; break;
-				case Cmd.SN: txtSN.Text = data; break;
-				case Cmd.GETCANM: (data.Contains("Master") ? rbCANopenMaster : rbCANopenSlave).Checked = true; break;
-				case Cmd.GETBR:
-					Match m = Regex.Match(f[0], @"\((.*?)\)");
-					(f[0].Contains("custom") ? rbCANBaudcustomize : rbCANBaud).Checked = true;
-					if (f[0].Contains("custom"))
+				case Cmd.PT:
+					txtProductVer.Text = data;
+					txtProductType.Text = "CANopen";
+					break;
+				case Cmd.FV:
+					txtFwVer.Text = data;
+					break;
+				case Cmd.MAC:
+					txtMacAddr.Text = data;
+					break;
+				case Cmd.SN:
+					txtSN.Text = data;
+					break;
+				case Cmd.GETCANM:
+					if (data.Contains("Master"))
 					{
-						txtCANBaudcustomize.Text = m.Groups[1].Value;
+						rbCANopenMaster.Checked = true;
 					}
 					else
 					{
-						cmbCANBaud.SelectedIndex = cmbCANBaud.FindString(f[0]);
+						rbCANopenSlave.Checked = true;
 					}
 					break;
-				case Cmd.GETCANSET: txtBS1.Text = f[0]; txtBS2.Text = f[1]; txtBRP.Text = f[2]; txtSJW.Text = f[3]; break;
+				case Cmd.GETBR:
+					Match match = Regex.Match(fields[0], @"\((.*?)\)");
+					if (fields[0].Contains("custom"))
+					{
+						rbCANBaudcustomize.Checked = true;
+						txtCANBaudcustomize.Text = match.Groups[1].Value;
+					}
+					else
+					{
+						rbCANBaud.Checked = true;
+						cmbCANBaud.SelectedIndex = cmbCANBaud.FindString(fields[0]);
+					}
+					break;
+				case Cmd.GETCANSET:
+					txtBS1.Text = fields[0];
+					txtBS2.Text = fields[1];
+					txtBRP.Text = fields[2];
+					txtSJW.Text = fields[3];
+					break;
 				case Cmd.GETI:
-					cmbBaudRate.SelectedIndex = cmbBaudRate.FindString(f[0]);
-					cmbData.SelectedIndex = cmbData.FindString(f[1]);
-					cmbStop.SelectedIndex = cmbStop.FindString(f[2]);
-					cmbCheck.SelectedIndex = cmbCheck.FindString(f[3].Trim());
+					cmbBaudRate.SelectedIndex = cmbBaudRate.FindString(fields[0]);
+					cmbData.SelectedIndex = cmbData.FindString(fields[1]);
+					cmbStop.SelectedIndex = cmbStop.FindString(fields[2]);
+					cmbCheck.SelectedIndex = cmbCheck.FindString(fields[3].Trim());
 					break;
 				case Cmd.GETE:
-					cmbIPAddrType.SelectedIndex = f[0] == "DHCP" ? 0 : 1;
-					txtStaticIP.Text = f[1]; txtSubnetMask.Text = f[2]; txtGateWayAddr.Text = f[3];
+					cmbIPAddrType.SelectedIndex = fields[0] == "DHCP" ? 0 : 1;
+					txtStaticIP.Text = fields[1];
+					txtSubnetMask.Text = fields[2];
+					txtGateWayAddr.Text = fields[3];
 					DevIp = txtStaticIP.Text;
 					break;
-				case Cmd.DNS: txtDNS.Text = data; break;
-				case Cmd.GETG:
-					txtServerIp.Text = f[1];
-					(f[0] == "TCPS" || f[0] == "UDPS" ? txtSockALocalPort : txtRemotPort).Text = f[2];
+				case Cmd.DNS:
+					txtDNS.Text = data;
 					break;
-				case Cmd.BS: txtRemotPort.Text = f[0]; txtSockALocalPort.Text = f[1]; break;
-				case Cmd.MDEV: cmbMDBSMOD.SelectedIndex = data == "TCPM" ? 1 : data == "RTUM" ? 0 : cmbMDBSMOD.SelectedIndex; break;
-				case Cmd.NODE: txtNODEID.Text = data; break;
+				case Cmd.GETG:
+					txtServerIp.Text = fields[1];
+					if (fields[0] == "TCPS" || fields[0] == "UDPS")
+					{
+						txtSockALocalPort.Text = fields[2];
+					}
+					else
+					{
+						txtRemotPort.Text = fields[2];
+					}
+					break;
+				case Cmd.BS:
+					txtRemotPort.Text = fields[0];
+					txtSockALocalPort.Text = fields[1];
+					break;
+				case Cmd.MDEV:
+					if (data == "TCPM")
+					{
+						cmbMDBSMOD.SelectedIndex = 1;
+					}
+					else if (data == "RTUM")
+					{
+						cmbMDBSMOD.SelectedIndex = 0;
+					}
+					break;
+				case Cmd.NODE:
+					txtNODEID.Text = data;
+					break;
 				default:
 					if (order.param == null)
 					{

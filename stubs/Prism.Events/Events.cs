@@ -13,8 +13,7 @@ namespace Prism.Events
     public enum ThreadOption
     {
         PublisherThread,
-        UIThread,
-        BackgroundThread
+        UIThread
     }
 
     public interface IEventAggregator
@@ -63,9 +62,6 @@ namespace Prism.Events
                 {
                     case ThreadOption.UIThread when subscription.Item3 != null:
                         subscription.Item3.Post(_ => action.DynamicInvoke(arguments), null);
-                        break;
-                    case ThreadOption.BackgroundThread:
-                        ThreadPool.QueueUserWorkItem(_ => action.DynamicInvoke(arguments));
                         break;
                     default:
                         action.DynamicInvoke(arguments);

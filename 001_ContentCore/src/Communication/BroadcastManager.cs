@@ -22,7 +22,7 @@ namespace ContentCore.Communication
         {
             int split = searchPro.LastIndexOf(':');
             byte[] keyword = Encoding.ASCII.GetBytes(searchPro.Substring(0, split));
-            IPAddress target = IPAddress.Parse(ConfigurationManager.AppSettings["BroadcastIP"] ?? "255.255.255.255");
+            IPAddress target = IPAddress.Parse(ConfigurationManager.AppSettings["BroadcastIP"]);
             IPEndPoint remote = new IPEndPoint(target, int.Parse(searchPro.Substring(split + 1)));
 
             List<UdpClient> clients = new List<UdpClient>();
