@@ -105,14 +105,14 @@ namespace DRARAVAN
 
         private void InitPDOTables()
         {
-            InitPDOTable(TPDOPTTable, TPDOPTDataGridView, VarColumns);
-            InitPDOTable(RPDOPTTable, RPDOPTDataGridView, VarColumns);
-            InitPDOTable(TPDOTable, TPDODataGridView, "Id", "PDOId", "COBID", "SynchronousCycle", "SynchronousMode");
-            InitPDOTable(RPDOTable, RPDODataGridView, "Id", "PDOId", "COBID");
+            InitPDOTable(TPDOPTTable, TPDOPTDataGridView, TPDOPTDataGridView_CellParsing, VarColumns);
+            InitPDOTable(RPDOPTTable, RPDOPTDataGridView, RPDOPTDataGridView_CellParsing, VarColumns);
+            InitPDOTable(TPDOTable, TPDODataGridView, TPDODataGridView_CellParsing, "Id", "PDOId", "COBID", "SynchronousCycle", "SynchronousMode");
+            InitPDOTable(RPDOTable, RPDODataGridView, RPDODataGridView_CellParsing, "Id", "PDOId", "COBID");
             SetPDOHeaders();
         }
 
-        private void InitPDOTable(DataTable table, DataGridView grid, params string[] columns)
+        private void InitPDOTable(DataTable table, DataGridView grid, DataGridViewCellParsingEventHandler cellParsing, params string[] columns)
         {
             grid.AutoGenerateColumns = false;
             foreach (string name in columns)
@@ -134,7 +134,7 @@ namespace DRARAVAN
             //Mono只在有BindingContext时绑定，未显示的页中的表格也要有行
             grid.BindingContext = BindingContext;
             grid.DataSource = table;
-            grid.CellValidating += PDOGrid_CellValidating;
+            grid.CellValidating += (sender, e) => ParseEditedCell(grid, e, cellParsing);
             grid.CellEndEdit += PDOGrid_CellEndEdit;
         }
 
@@ -309,26 +309,19 @@ namespace DRARAVAN
             }
         }
 
-        private Dictionary<DataGridView, DataGridViewCellParsingEventHandler> CellParsingHandlers => new Dictionary<DataGridView, DataGridViewCellParsingEventHandler>
-        {
-            { TPDODataGridView, TPDODataGridView_CellParsing }, { TPDOPTDataGridView, TPDOPTDataGridView_CellParsing },
-            { RPDODataGridView, RPDODataGridView_CellParsing }, { RPDOPTDataGridView, RPDOPTDataGridView_CellParsing }
-        };
-
         /// <summary>
         /// Mono的DataGridView不触发CellParsing：结束编辑时(CellValidating，单元格仍是原值)把输入交给同一CellParsing处理，
         /// 结果在CellEndEdit写回单元格(.NET中CellParsing照常触发，结果相同)
         /// </summary>
         private DataGridViewCellParsingEventArgs editedCell;
 
-        private void PDOGrid_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        private void ParseEditedCell(DataGridView grid, DataGridViewCellValidatingEventArgs e, DataGridViewCellParsingEventHandler cellParsing)
         {
-            DataGridView grid = (DataGridView)sender;
             editedCell = null;
             if (grid.IsCurrentCellInEditMode)
             {
                 editedCell = new DataGridViewCellParsingEventArgs(e.RowIndex, e.ColumnIndex, grid.CurrentCell.EditedFormattedValue, typeof(string), grid.CurrentCell.InheritedStyle);
-                CellParsingHandlers[grid](grid, editedCell);
+                cellParsing(grid, editedCell);
             }
         }
 
