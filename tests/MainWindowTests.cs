@@ -18,19 +18,19 @@ namespace Tests
     /// <summary>Runs Program.Main in an application domain of its own (Mono reads appSettings once a process).</summary>
     public class ProgramRunner : MarshalByRefObject
     {
-        /// <summary>The read button's text once the window logs its start; null when it did not open or close.</summary>
+        /// <summary>The read button's text once the window logs its start, or the text of a message shown instead; null when neither opened or it did not close.</summary>
         public string Start()
         {
             Thread main = new Thread(() => typeof(FrmMain).Assembly.GetType("DRARAVAN.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
             main.SetApartmentState(ApartmentState.STA);
             main.Start();
-            FrmMain form = null;
-            if (!WaitFor(() => (form = Application.OpenForms.OfType<FrmMain>().FirstOrDefault(f => f.IsHandleCreated)) != null
-                && (string)form.Invoke(new Func<string>(() => Log(form))) != ""))
+            Form form = null;
+            if (!WaitFor(() => (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.IsHandleCreated)) != null
+                && (string)form.Invoke(new Func<string>(() => form is FrmMain ? Log(form) : "message")) != ""))
             {
                 return null;
             }
-            string read = (string)form.Invoke(new Func<string>(() => Item(form, "tsbtnReadParam").Text));
+            string read = (string)form.Invoke(new Func<string>(() => form is FrmMain ? Item(form, "tsbtnReadParam").Text : (string)Field(form, "msgbox_text")));
             form.Invoke(new Action(form.Close));
             return main.Join(10000) ? read : null;
         }
@@ -38,21 +38,29 @@ namespace Tests
 
     public class MainWindowTests
     {
-        [Fact]
-        public void ProgramMainOpensTheWindowInTheConfiguredLanguageAndEndsWhenItCloses()
+        /// <summary>What ProgramRunner.Start sees when the program starts with this language setting.</summary>
+        static string StartIn(string language)
         {
             string config = Path.GetTempFileName();
-            File.WriteAllText(config, File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile).Replace("zh-CN", "en-US"));
+            File.WriteAllText(config, File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile).Replace("zh-CN", language));
             AppDomain domain = AppDomain.CreateDomain("DRARAVAN", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
             try
             {
-                Assert.Equal("Read", ((ProgramRunner)domain.CreateInstanceAndUnwrap(typeof(ProgramRunner).Assembly.FullName, typeof(ProgramRunner).FullName)).Start());
+                return ((ProgramRunner)domain.CreateInstanceAndUnwrap(typeof(ProgramRunner).Assembly.FullName, typeof(ProgramRunner).FullName)).Start();
             }
             finally
             {
                 AppDomain.Unload(domain);
                 File.Delete(config);
             }
+        }
+
+        [Fact]
+        public void ProgramMainOpensTheWindowInTheConfiguredLanguageAndEndsWhenItCloses()
+        {
+            Assert.Equal("Read", StartIn("en-US"));
+            // a language that is no culture: the start says why instead of ending silently
+            Assert.Contains("xx-BAD", StartIn("xx-BAD"));
         }
 
         [Fact]

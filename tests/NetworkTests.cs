@@ -111,7 +111,7 @@ namespace Tests
         [Fact]
         public void ModuleAddressDialogReadsWritesAndPicksTheCurrentDevice()
         {
-            bool found = false, searchEnded = false;
+            bool found = false, searchEnded = false, silentTold = false;
             string read = null, written = null;
             using (FrmMain form = NewMain())
             try
@@ -134,6 +134,13 @@ namespace Tests
                         WaitFor(() => staticIp.Text != "");
                         written = staticIp.Text;
                         searchEnded = WaitFor(() => !(bool)Field(dialog, "isSearch"));
+                        // a module that does not answer the read is reported
+                        DiscoveredDevice module = NetConnectForm.lisDevices[0];
+                        int port = module.DevPort;
+                        module.DevPort = 9;
+                        ClickCell(devices, 0, 0);
+                        silentTold = Logs(form, Text("Timeout_INFO"));
+                        module.DevPort = port;
                         devices.CurrentCell = devices[0, 0];
                         Find<Button>(dialog, "btn_SelectDev").PerformClick();
                     }
@@ -144,6 +151,7 @@ namespace Tests
                 Assert.Equal("192.168.0.7", read);
                 Assert.Equal("192.168.0.8", written);
                 Assert.True(searchEnded);
+                Assert.True(silentTold);
                 Assert.Equal(ConnectType.Socket, ConnectConfig.Instance.Type);
                 Assert.True(Reads(form));
                 Assert.Equal("192.168.0.8", Find<TextBox>(form, "txtStaticIP").Text);

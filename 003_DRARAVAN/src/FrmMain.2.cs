@@ -564,9 +564,10 @@ namespace DRARAVAN
 
 
             }
-            catch
+            catch (Exception ex)
             {
                 setFlag = false;
+                logger.Error(ex);
             }
             finally
             {

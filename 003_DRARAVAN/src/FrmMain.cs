@@ -764,9 +764,10 @@ namespace DRARAVAN
 
 				queryFlag = false;
 			}
-			catch
+			catch (Exception ex)
 			{
 				queryFlag = false;
+				logger.Error(ex);
 			}
 		}
 		#endregion

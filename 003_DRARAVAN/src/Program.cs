@@ -32,9 +32,9 @@ namespace DRARAVAN
 
                 Application.Run(new FrmMain(eventAggregator, logHelper, broadcastManager, udpManager));
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
     }

@@ -107,8 +107,8 @@ static int find(const char *b, long n, const char *sec, const char *key,
     return 0;
 }
 
-long GetPrivateProfileString(const uint16_t *section, const uint16_t *key, const uint16_t *def,
-                             uint16_t *ret, int size, const uint16_t *filePath)
+int GetPrivateProfileString(const uint16_t *section, const uint16_t *key, const uint16_t *def,
+                            uint16_t *ret, int size, const uint16_t *filePath)
 {
     long n, ls, le, vs = 0, ve = 0, se, k = 0;
     char *path = fixpath(filePath), *sec = u8(section), *ky = u8(key), *b = readall(path, &n);
@@ -135,8 +135,8 @@ long GetPrivateProfileString(const uint16_t *section, const uint16_t *key, const
     return k;
 }
 
-long WritePrivateProfileString(const uint16_t *section, const uint16_t *key, const uint16_t *val,
-                               const uint16_t *filePath)
+int WritePrivateProfileString(const uint16_t *section, const uint16_t *key, const uint16_t *val,
+                              const uint16_t *filePath)
 {
     long n, ls = 0, le = 0, vs, ve, se, ok = 0;
     char *path = fixpath(filePath), *sec = u8(section), *ky = u8(key), *v = u8(val), *b = readall(path, &n);

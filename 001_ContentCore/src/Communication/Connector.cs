@@ -55,7 +55,15 @@ namespace ContentCore.Communication
             LocalPort = bindPort;
 
             socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            socket.Bind(new IPEndPoint(bindIP, bindPort));
+            try
+            {
+                socket.Bind(new IPEndPoint(bindIP, bindPort));
+            }
+            catch
+            {
+                socket.Close();
+                throw;
+            }
 
             BindIP = bindIP;
 
@@ -97,7 +105,7 @@ namespace ContentCore.Communication
         /// <param name="bugLength">长度</param>
         public void Send(byte[] send, int bufIndex, int bugLength)
         {
-            if (ip == IPAddress.Broadcast)
+            if (ip.Equals(IPAddress.Broadcast))
             {
                 socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
             }

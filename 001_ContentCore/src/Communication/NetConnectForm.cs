@@ -143,12 +143,12 @@ namespace ContentCore.Communication
                 lock (LocalDevicesLocker)
                 {
                     lisDevices.Add(device);
-                    dtDevice.Rows.Add(device.IP, device.DevName, device.MAC, device.Ver);
                     Trace.WriteLine(DateTime.Now.ToString());
-                    // Only the grid repaint is sent to the UI thread through BeginInvoke; the row
-                    // add happens before that on the pool thread.
+                    // The row add and the grid repaint are sent to the UI thread through
+                    // BeginInvoke, because the table is bound to the grid.
                     this.BeginInvoke(new Action(() =>
                     {
+                        dtDevice.Rows.Add(device.IP, device.DevName, device.MAC, device.Ver);
                         if (dtDevice.Rows.Count > 0)
                         {
                             dgv_devices.Refresh();
@@ -222,8 +222,12 @@ namespace ContentCore.Communication
         private async void ReceiveData(string receiveDataHex, byte[] recieveData)
         {
             bool bStaticIp = false;
-            switch (recieveData.Length)
+            switch (recieveData?.Length)
             {
+                // 模块无回复
+                case null:
+                    logger.Trace(LanguageManager.Instance.getLocaltionStr("Timeout_INFO"), TraceType.Error);
+                    break;
                 // UDP操作返回：四字节数据：名称|操作码|状态码
                 case 4:
                     // A 4-byte reply is accepted only if its hex text starts with "FF" then "01".
@@ -385,10 +389,14 @@ namespace ContentCore.Communication
             catch (Exception ex)
             {
                 // Only an exception whose message contains this English text gets a dialog. Any
-                // other exception just re-enables the button.
+                // other exception is logged as a failed setting. Both re-enable the button.
                 if (ex.Message.Contains("An invalid IP address was specified"))
                 {
                     MessageBox.Show("指定了无效的IP地址。");
+                }
+                else
+                {
+                    logger.Trace(LanguageManager.Instance.getLocaltionStr("SetFail") + " " + ex.Message, TraceType.Error);
                 }
                 btnSet.Enabled = true;
             }

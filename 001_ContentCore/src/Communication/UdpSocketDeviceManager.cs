@@ -70,7 +70,8 @@ namespace ContentCore.Communication
                     {
                         var cancellationTokenSource = new CancellationTokenSource(timeout);
                         var token = cancellationTokenSource.Token;
-                        token.Register((tcs) => ((TaskCompletionSource<byte[]>)tcs).TrySetCanceled(), taskCompletionSource);
+                        var registration = token.Register((tcs) => ((TaskCompletionSource<byte[]>)tcs).TrySetCanceled(), taskCompletionSource);
+                        taskCompletionSource.Task.ContinueWith((t) => { registration.Dispose(); cancellationTokenSource.Dispose(); });
                     }
                     SendCore(buf, taskCompletionSource);
                     var recv = await taskCompletionSource.Task.ConfigureAwait(false);
@@ -130,7 +131,7 @@ namespace ContentCore.Communication
                 {
                     pack[i + 3] = DevMacByte[i];
                 }
-                for (int i = 0; i < userByte.Length; i++)
+                for (int i = 0; i < userByte.Length && i < 6; i++)
                 {
                     pack[i + 9] = userByte[i];
                 }
@@ -169,7 +170,7 @@ namespace ContentCore.Communication
                 {
                     pack[i + 3] = DevMacByte[i];
                 }
-                for (int i = 0; i < userByte.Length; i++)
+                for (int i = 0; i < userByte.Length && i < 6; i++)
                 {
                     pack[i + 9] = userByte[i];
                 }

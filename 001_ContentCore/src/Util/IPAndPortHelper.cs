@@ -185,9 +185,10 @@ namespace ContentCore.Util
                         return port;
                     }
                 }
+                // Reached when every port from inner_startPort to 59999 is taken; inner_startPort
+                // goes back to 50001, so the next call scans the freed ports again.
+                inner_startPort = 50001;
             }
-            // Reached when every port from inner_startPort to 59999 is taken; inner_startPort is
-            // left unchanged.
             return -1;
         }
     }

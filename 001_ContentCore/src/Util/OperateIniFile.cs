@@ -25,7 +25,7 @@ namespace ContentCore.Util
         /// <param name="filePath"></param>
         /// <returns></returns>
         [DllImport("kernel32", CharSet = CharSet.Unicode)]
-        static extern long WritePrivateProfileString(string section, string key, string val,
+        static extern int WritePrivateProfileString(string section, string key, string val,
         string filePath);
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace ContentCore.Util
         /// <param name="filePath"></param>
         /// <returns></returns>
         [DllImport("kernel32", CharSet = CharSet.Unicode)]
-        static extern long GetPrivateProfileString
+        static extern int GetPrivateProfileString
         (
         string section,
         string key,
