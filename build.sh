@@ -5,6 +5,6 @@ cd "$(dirname "$0")"
 dotnet build DRARAVAN.slnx -nologo -v q
 dotnet build tests/Tests.csproj -nologo -v q
 gcc -shared -fPIC -O2 -o stubs/serial-line/libptyshim.so stubs/serial-line/ptyshim.c -ldl
-for dir in 003_DRARAVAN/bin/Debug/net48 tests/bin/Debug/net48; do
+for dir in DRARAVAN/bin/Debug/net48 tests/bin/Debug/net48; do
     gcc -shared -fPIC -O2 -o $dir/libkernel32.so stubs/kernel32/kernel32.c
 done
