@@ -102,15 +102,15 @@ namespace ContentCore.Communication
         /// </summary>
         /// <param name="send">发送数据</param>
         /// <param name="bufIndex">偏移</param>
-        /// <param name="bugLength">长度</param>
-        public void Send(byte[] send, int bufIndex, int bugLength)
+        /// <param name="bufLength">长度</param>
+        public void Send(byte[] send, int bufIndex, int bufLength)
         {
             if (ip.Equals(IPAddress.Broadcast))
             {
                 socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
             }
 
-            socket.SendTo(send, bufIndex, bugLength, SocketFlags.None, new IPEndPoint(ip, remoteport));
+            socket.SendTo(send, bufIndex, bufLength, SocketFlags.None, new IPEndPoint(ip, remoteport));
         }
 
         public void sendcmd(byte[] send)

@@ -119,7 +119,6 @@ namespace ContentCore.Communication
                     AddSearchedDevice, 
                     $"{KeyWords}:{BroadcastPort}", 
                     localPort);
-                cts = new CancellationTokenSource(TimeSpan.FromMilliseconds(2000));
                 // isSearch is cleared on both the success and failure paths so the button works
                 // again after any outcome.
                 isSearch = false;
@@ -204,7 +203,7 @@ namespace ContentCore.Communication
                 DiscoveredDevice dev = lisDevices.Find(t => t.MAC == mac);
                 udpSocketDeviceManager.InitConnector(IPAddress.Parse(dev.LocalIP), IPAndPortHelper.GetFirstAvailablePort(10000), IPAddress.Parse(dev.IP), dev.DevPort);
                 byte[] recieveData_NetParam = await udpSocketDeviceManager.SendWaitRecv(
-                    udpSocketDeviceManager.SendFormat(mac, (Byte)0x04, username, pwd), TimeSpan.FromSeconds(2), 3);
+                    udpSocketDeviceManager.SendFormat(mac, 0x04, username, pwd), TimeSpan.FromSeconds(2), 3);
                 ReceiveData(publicFun.ByteToHexStr(recieveData_NetParam).Replace(" ", ""), recieveData_NetParam);
             }
             catch (Exception exc)
@@ -254,9 +253,8 @@ namespace ContentCore.Communication
                                 string mac = dgv_devices.Rows[dgv_devices.CurrentRow.Index].Cells["MacAddr"].Value.ToString();
 
                                 byte[] recieveData_NetParam = await udpSocketDeviceManager.SendWaitRecv(
-                                    udpSocketDeviceManager.SendFormat(mac, (Byte)0x04, username, pwd), TimeSpan.FromSeconds(2), 3);
-                                string receiveDataHex_4 = publicFun.ByteToHexStr(recieveData_NetParam).Replace(" ", "");
-                                ReceiveData(receiveDataHex_4, recieveData_NetParam);
+                                    udpSocketDeviceManager.SendFormat(mac, 0x04, username, pwd), TimeSpan.FromSeconds(2), 3);
+                                ReceiveData(publicFun.ByteToHexStr(recieveData_NetParam).Replace(" ", ""), recieveData_NetParam);
                             }
                             if (receiveDataHex.Substring(4, 2) == "04")
                             {                              
@@ -308,7 +306,7 @@ namespace ContentCore.Communication
             bool bRet = true;
             try
             {
-                IPAddress strIPAddress = IPAddress.Parse(strIpaddress);
+                IPAddress.Parse(strIpaddress);
             }
             catch
             {
@@ -380,9 +378,8 @@ namespace ContentCore.Communication
                     // Command 0x05 carries the full 67-byte block, with up to three tries two
                     // seconds apart. The reply goes through ReceiveData, which can re-enable
                     // btnSet on a status reply.
-                    byte[] recieveData_SetNetParam = await udpSocketDeviceManager.SendWaitRecv(udpSocketDeviceManager.SendFormat(mac, (Byte)0x05, username, pwd, TMP, 67), TimeSpan.FromSeconds(2), 3);
-                    string receiveDataHex_5 = publicFun.ByteToHexStr(recieveData_SetNetParam).Replace(" ", "");
-                    ReceiveData(receiveDataHex_5, recieveData_SetNetParam);
+                    byte[] recieveData_SetNetParam = await udpSocketDeviceManager.SendWaitRecv(udpSocketDeviceManager.SendFormat(mac, 0x05, username, pwd, TMP, 67), TimeSpan.FromSeconds(2), 3);
+                    ReceiveData(publicFun.ByteToHexStr(recieveData_SetNetParam).Replace(" ", ""), recieveData_SetNetParam);
                     btnSet.Enabled = true;
                 }
             }

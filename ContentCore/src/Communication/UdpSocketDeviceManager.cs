@@ -74,8 +74,7 @@ namespace ContentCore.Communication
                         taskCompletionSource.Task.ContinueWith((t) => { registration.Dispose(); cancellationTokenSource.Dispose(); });
                     }
                     SendCore(buf, taskCompletionSource);
-                    var recv = await taskCompletionSource.Task.ConfigureAwait(false);
-                    return recv;
+                    return await taskCompletionSource.Task.ConfigureAwait(false);
                 }
                 catch (TaskCanceledException)
                 {
@@ -112,8 +111,7 @@ namespace ContentCore.Communication
                 }
                 catch { }
             }
-            var str = publicFun.ConvertHexToString(publicFun.ByteToHexStr(buf));
-            logger.Trace(str + "\r", TraceType.TX);
+            logger.Trace(publicFun.ConvertHexToString(publicFun.ByteToHexStr(buf)) + "\r", TraceType.TX);
             return Task.CompletedTask;
         }
         public byte[] SendFormat(String DevMac, byte CMD, String username, String pwd)
@@ -140,8 +138,7 @@ namespace ContentCore.Communication
                     pack[i + 15] = pwdByte[i];
                 }
                 pack[21] = 0;
-                byte PACK_LRC = publicFun.LRC(pack);
-                pack[21] = PACK_LRC;
+                pack[21] = publicFun.LRC(pack);
                 return pack;
             }
             catch (Exception ex)
@@ -161,7 +158,7 @@ namespace ContentCore.Communication
                     pack[i] = 0x00;
                 }
                 pack[0] = 0xFF;
-                pack[1] = (byte)(0x13 + (byte)length);
+                pack[1] = (byte)(0x13 + length);
                 pack[2] = CMD;
                 byte[] DevMacByte = publicFun.HexStringToByteArray(DevMac);
                 byte[] userByte = System.Text.Encoding.Default.GetBytes(username);
@@ -179,8 +176,7 @@ namespace ContentCore.Communication
                     pack[i + 15] = pwdByte[i];
                 }
                 buf.CopyTo(pack, 21);
-                byte PACK_LRC = publicFun.LRC(pack);
-                pack[21 + length] = PACK_LRC;
+                pack[21 + length] = publicFun.LRC(pack);
                 return pack;
             }
             catch (Exception ex)

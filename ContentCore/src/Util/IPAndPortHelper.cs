@@ -25,7 +25,7 @@ namespace ContentCore.Util
         /// Lock object that serialises GetUnusedPort, so two threads cannot read and advance
         /// inner_startPort at the same time.
         /// </summary>
-        private static object inner_asyncObject = new object();
+        private static object inner_lockObject = new object();
         /// <summary>
         /// The next port GetUnusedPort tries; it moves past each port handed out and is shared by
         /// all callers for the life of the process.
@@ -98,12 +98,11 @@ namespace ContentCore.Util
         /// <returns></returns>
         public static int GetFirstAvailablePort(int startPort = 5000)
         {
-            var maxPort = 65535;
             // For example, with startPort 5000 where 5000 and 5001 are taken, the method returns
             // 5002; it returns -1 if nothing below 65535 is free or startPort is 65535 or higher.
-            for (var port = startPort; port < maxPort; port++)
+            for (var port = startPort; port < IPEndPoint.MaxPort; port++)
             {
-                // Each check takes a new snapshot through PortIsUsed, so a long scan queries the
+                // Each check takes a new snapshot through GetUsedPorts, so a long scan queries the
                 // system once per port.
                 if (IPAndPortHelper.PortIsAvailable(port))
                     return port;
@@ -115,7 +114,7 @@ namespace ContentCore.Util
         /// 获取已被使用的端口列表
         /// </summary>
         /// <returns>已被使用的端口</returns>
-        public static IList PortIsUsed()
+        public static IList GetUsedPorts()
         {
             // Reads the same three tables as GetPortIsInOccupiedState and returns them as an
             // ArrayList of boxed ints, in which a port can appear more than once.
@@ -147,7 +146,7 @@ namespace ContentCore.Util
         public static bool PortIsAvailable(int port)
         {
             bool isAvailable = true;
-            var portUsed = PortIsUsed();
+            var portUsed = GetUsedPorts();
             foreach (int p in portUsed)
             {
                 if (p == port)
@@ -165,7 +164,7 @@ namespace ContentCore.Util
         /// <returns></returns>
         public static int GetUnusedPort()
         {
-            lock (inner_asyncObject)
+            lock (inner_lockObject)
             {
                 // Both snapshots are taken once before the loop, so ports opened during the scan
                 // are not seen.
