@@ -1,8 +1,3 @@
-/*
- * Edits column 6 of two grids as hexadecimal: each editing text box gets a "0x" prefix, and for
- * the TPDOPT grid, parsing strips it and keeps only 0 to FFFF, or else the previous cell value.
- * Dispose releases designer components.
- */
 using System;
 using System.Windows.Forms;
 using UserControls;

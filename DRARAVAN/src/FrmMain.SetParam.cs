@@ -686,7 +686,7 @@ namespace DRARAVAN
             try
             {
                 Language.SetAppConfig("ClDefaultLanguage", lang);
-                GlobalHelper.Intrance.Container.Resolve<Utils.ConfigHelper>().SaveLangConfig(lang);
+                GlobalHelper.Instance.Container.Resolve<Utils.ConfigHelper>().SaveLangConfig(lang);
             }
             catch (Exception ex)
             {

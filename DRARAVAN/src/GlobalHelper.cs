@@ -44,7 +44,7 @@ namespace DRARAVAN
             return new GlobalHelper();
         });
 
-        public static GlobalHelper Intrance = _lazy.Value;
+        public static GlobalHelper Instance = _lazy.Value;
         private ApplicationContext appContext;
 
         public void Run(ApplicationContext appContext)
